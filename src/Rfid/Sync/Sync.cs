@@ -1,0 +1,46 @@
+using AutoUpdaterDotNET;
+using Microsoft.Office.Interop.Excel;
+using Newtonsoft.Json;
+using RFID.Login;
+using RFID.Model;
+using System;
+using System.Data.SqlClient;
+using System.Windows.Forms;
+
+namespace RFID.Sync
+{
+    public partial class Sync : Form
+    {
+        ApiOperations api = new ApiOperations();
+        public Sync()
+        {
+            InitializeComponent();
+        }
+
+        private void Sync_Load(object sender, EventArgs e)
+        {
+            // Runs on every load of the form; the returned user is discarded, so
+            // Globals.LoggedInUser is not set here.
+            AuthenticateUser("sampleuser", "<PASSWORD>");
+        }
+
+        public UserModel AuthenticateUser(string username, string password)
+        {
+            string url = api.baseUrl + "/users/authenticate";
+            string method = "POST";
+
+            var authData = new { username, password };
+            var jsonData = JsonConvert.SerializeObject(authData);
+
+            var client = new System.Net.WebClient();
+            client.Headers[System.Net.HttpRequestHeader.ContentType] = "application/json";
+            // UploadString blocks the UI thread until the service answers, and throws WebException
+            // on a failed request or non-success status.
+            string json = client.UploadString(url, method, jsonData);
+
+            // Yields null when the response body is "null"; JSON fields without a matching
+            // property are ignored.
+            return JsonConvert.DeserializeObject<UserModel>(json);
+        }
+    }
+}
