@@ -24,7 +24,7 @@ namespace Rfid
             RfidViewModel rfidViewModel = new RfidViewModel();
             List<RfidCode> listRfides = rfidViewModel.GetRfides();
             
-            string filepath = System.IO.Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetName().CodeBase) + "\\tsd_1c.xml";
+            string filepath = System.IO.Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location) + "\\tsd_1c.xml";
             // Creates the file with an empty root element "head" and loads it back, so the nodes
             // below have a DocumentElement to attach to.
             XmlTextWriter textWritter = new XmlTextWriter(filepath, Encoding.UTF8);
@@ -139,7 +139,7 @@ namespace Rfid
             List<DataInventory> listInventory = new List<DataInventory>();
             
             SqlCeConnection cn = new SqlCeConnection("Data Source =" +
-            System.IO.Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetName().CodeBase) +
+            System.IO.Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location) +
             "\\bdRfid.sdf");
 
             using (SqlCeConnection cn1 = cn)

@@ -11,7 +11,7 @@ namespace Rfid
     /// </summary>
     class RWDev
     {
-        string pathDL880_dll = Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetName().CodeBase) + "\\DL880.dll";
+        string pathDL880_dll = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location) + "\\DL880.dll";
 
         /// Return: 0有卡，1连接命令发送成功,其他,请查询相应的错误码.
         [DllImport("DL880.dll")]

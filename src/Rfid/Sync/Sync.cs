@@ -1,5 +1,3 @@
-using AutoUpdaterDotNET;
-using Microsoft.Office.Interop.Excel;
 using Newtonsoft.Json;
 using RFID.Login;
 using RFID.Model;

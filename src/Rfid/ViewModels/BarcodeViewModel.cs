@@ -19,7 +19,7 @@ namespace Rfid.ViewModels
         /// reuse.
         /// </summary>
         public SqlCeConnection cn = new SqlCeConnection
-            ("Data Source =" + Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetName().CodeBase) + "\\bdRfid.sdf");
+            ("Data Source =" + Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location) + "\\bdRfid.sdf");
 
         public List<Barcode> GetBarcodes(int nomId)
         {
@@ -77,7 +77,7 @@ namespace Rfid.ViewModels
             // the current this.cn.
             string result = FillNomId(ref listBarcode);
 
-            cn = new SqlCeConnection("Data Source =" + Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetName().CodeBase) + "\\bdRfid.sdf");
+            cn = new SqlCeConnection("Data Source =" + Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location) + "\\bdRfid.sdf");
 
             // FillNomId as written always returns "success".
             if (result == "success")

@@ -10,7 +10,7 @@ namespace Rfid.ViewModels
         /// The database file is taken from the folder holding the running assembly, so bdRfid.sdf
         /// must be deployed next to the executable.
         /// </summary>
-        public SqlCeConnection cn = new SqlCeConnection(@"Data Source =" + Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetName().CodeBase) + @"\bdRfid.sdf");
+        public SqlCeConnection cn = new SqlCeConnection(@"Data Source =" + Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location) + @"\bdRfid.sdf");
 
 
         /// <summary>

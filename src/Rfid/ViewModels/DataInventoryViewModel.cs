@@ -15,10 +15,9 @@ namespace Rfid.ViewModels
     class DataInventoryViewModel
     {
         /// <summary>
-        /// The database file is expected next to the executing assembly. CodeBase is a URI, so the
-        /// directory part may carry a "file:" prefix rather than a plain path.
+        /// The database file is expected next to the executing assembly.
         /// </summary>
-        public SqlCeConnection cn = new SqlCeConnection(@"Data Source =" + Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetName().CodeBase)
+        public SqlCeConnection cn = new SqlCeConnection(@"Data Source =" + Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location)
                     + "\\bdRfid.sdf");
 
         //--создать документ инв

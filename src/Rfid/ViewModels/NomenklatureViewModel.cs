@@ -15,7 +15,7 @@ namespace Rfid.ViewModels
     class NomenklatureViewModel
     {      
         public SqlCeConnection cn = new SqlCeConnection("Data Source =" +
-            System.IO.Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetName().CodeBase) + 
+            System.IO.Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location) + 
             "\\bdRfid.sdf");
 
         /// <summary>

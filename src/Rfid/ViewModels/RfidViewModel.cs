@@ -21,7 +21,7 @@ namespace Rfid.ViewModels
         /// returning.
         /// </summary>
         public SqlCeConnection cn = new SqlCeConnection("Data Source =" +
-            System.IO.Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetName().CodeBase) +
+            System.IO.Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location) +
             "\\bdRfid.sdf");
 
        /// <summary>
@@ -201,7 +201,7 @@ namespace Rfid.ViewModels
            // FillNomId's using block disposed the shared connection, so a fresh one is built here
            // before the inserts.
            cn = new SqlCeConnection("Data Source =" +
-            System.IO.Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetName().CodeBase) +
+            System.IO.Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location) +
             "\\bdRfid.sdf");
           
            if (success == "success")

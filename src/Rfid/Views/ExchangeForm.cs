@@ -31,7 +31,7 @@ namespace Rfid.Views
             {
                 try
                 {
-                    XmlReader reader = XmlReader.Create(Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetName().CodeBase) + "\\1c_tsd.xml");
+                    XmlReader reader = XmlReader.Create(Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location) + "\\1c_tsd.xml");
                     string id = String.Empty;
                     List<Barcode> barcodes = new List<Barcode>();
                     List<RfidCode> rfidCodes = new List<RfidCode>();
