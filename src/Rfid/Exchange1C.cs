@@ -55,6 +55,7 @@ namespace Rfid
                 XmlAttribute xAttr = xDoc.CreateAttribute("Id");
                 xAttr.Value = nomId;
                 xNode.Attributes.Append(xAttr);
+                countNomenclature++;
 
                 foreach (RfidCode rfidRow in listRfides)
                 {
@@ -86,11 +87,12 @@ namespace Rfid
                 XmlNode xNode = xDoc.CreateElement("ДокументИнвентаризация");
                 xDoc.DocumentElement.AppendChild(xNode);
                 XmlAttribute xAttr = xDoc.CreateAttribute("DateDoc");
-                xAttr.Value = listInventory[0].DateDoc.ToString("dd.MM.yyyy hh:mm:ss");
+                xAttr.Value = listInventory[0].DateDoc.ToString("dd.MM.yyyy HH:mm:ss");
                 xNode.Attributes.Append(xAttr);
                 xAttr = xDoc.CreateAttribute("Manager");
                 xAttr.Value = listInventory[0].Manager;
                 xNode.Attributes.Append(xAttr);
+                countDocInventory++;
                 foreach (DataInventory dataInventoryRow in listInventory)
                 {
                     if (idDoc != dataInventoryRow.DocId)
@@ -98,7 +100,7 @@ namespace Rfid
                         xNode = xDoc.CreateElement("ДокументИнвентаризация");
                         xDoc.DocumentElement.AppendChild(xNode);
                         xAttr = xDoc.CreateAttribute("DateDoc");
-                        xAttr.Value = dataInventoryRow.DateDoc.ToString("dd.MM.yyyy hh:mm:ss");
+                        xAttr.Value = dataInventoryRow.DateDoc.ToString("dd.MM.yyyy HH:mm:ss");
                         xNode.Attributes.Append(xAttr);
                         xAttr = xDoc.CreateAttribute("Manager");
                         xAttr.Value = dataInventoryRow.Manager;

@@ -123,8 +123,8 @@ namespace Rfid.ViewModels
         {
             string result = "success";
 
-            // Slots are indexed by Nomenklature.Id, so every Id must be below listBarcode.Count.
-            // For example, 5 barcodes give slots 0 to 4.
+            // Slots are indexed by Nomenklature.Id; FillMappingArray grows the array to the
+            // largest Id.
             System.Array mappingNomId = System.Array.CreateInstance(typeof(string), listBarcode.Count);
             FillMappingArray(ref mappingNomId);
 
@@ -138,7 +138,7 @@ namespace Rfid.ViewModels
                     // The slot index is the Nomenklature Id. If row Id 3 holds Id_1C "A", a
                     // barcode with Id_1C "A" gets NomId 3. With duplicate Id_1C the lowest Id
                     // wins, and no match leaves NomId unchanged.
-                    index = System.Array.IndexOf(mappingNomId, b.Id_1C, 0, listBarcode.Count);
+                    index = System.Array.IndexOf(mappingNomId, b.Id_1C);
                     if (index != -1) b.NomId = index;
                 }
             }
@@ -158,7 +158,14 @@ namespace Rfid.ViewModels
 
                 while (reader.Read())
                 {
-                    mappingId.SetValue(reader["Id_1C"].ToString(), (int)reader["Id"]);
+                    int id = (int)reader["Id"];
+                    if (id >= mappingId.Length)
+                    {
+                        System.Array grown = System.Array.CreateInstance(typeof(string), id + 1);
+                        mappingId.CopyTo(grown, 0);
+                        mappingId = grown;
+                    }
+                    mappingId.SetValue(reader["Id_1C"].ToString(), id);
                 }
 
                 reader.Close();
