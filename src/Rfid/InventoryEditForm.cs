@@ -495,8 +495,9 @@ namespace Rfid
             else
             {
                 MessageBox.Show(operand, "Communication");
-                // Close runs inside Load, yet the code below still fills the table.
+                // Closing drops the table, so there is nothing left to fill.
                 this.Close();
+                return;
             }
             //если документ инвентаризации новый
             if (this.tbId.Text == "" || this.tbId.Text == "-1")
@@ -843,9 +844,8 @@ namespace Rfid
                 byte[] daw = new byte[EPClength];
                 Array.Copy(EPCData, daw, EPClength);
                 Focctemp = ByteArrayToHexString(daw);
-                // m is meant as the byte offset of the current record in daw, and the Substring
-                // positions use m * 2 because each byte is two hex chars. Changing how m advances
-                // changes which bytes are read as the next record's length.
+                // m is the byte offset of the current record in daw, and the Substring positions
+                // use m * 2 because each byte is two hex chars.
                 int m = 0;
                 if (CardNum > 0)
                 {
@@ -910,7 +910,7 @@ namespace Rfid
                         }
 
 
-                        m++;
+                        m += Len + 2;
                     }
                 }
             }

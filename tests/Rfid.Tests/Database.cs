@@ -1,8 +1,4 @@
 using System.IO;
-using System.Reflection;
-using System.Windows.Forms;
-using System.Collections.Generic;
-using System.Linq;
 using Mono.Data.Sqlite;
 using Xunit;
 

@@ -33,7 +33,7 @@ namespace Rfid.Tests
             Timer timer = new Timer { Interval = 20 };
             timer.Tick += delegate
             {
-                foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f.Modal && f.Visible).ToList())
+                foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => !f.IsDisposed && f.Modal && f.Visible).ToList())
                 {
                     if (form.GetType().Name == "MessageBoxForm")
                         messages.Add((string)form.GetType().GetField("msgbox_text", Private).GetValue(form));
@@ -43,6 +43,7 @@ namespace Rfid.Tests
                 }
             };
             timer.Start();
+            Application.DoEvents();
             try { action(); }
             finally { timer.Dispose(); }
             return messages;

@@ -533,9 +533,9 @@ namespace Rfid.Views
 	else
 	{
 		AA_times = 0;
-		beepflag=true;
-		// Only return codes 1 and 2 are parsed; any other code leaves the buffer unread but still
-		// keeps the beep on for this round.
+		beepflag=false;
+		// Only return codes 1 and 2 are parsed; any other code leaves the buffer unread and the
+		// beep off for this round.
 		if(((fCmdRet == 1) || (fCmdRet == 2)))
 		{
 			// Only the first CardNum bytes of the 32000-byte buffer are valid. Each record there
@@ -558,14 +558,11 @@ namespace Rfid.Views
 					else sEPC = temps.Substring(EPClen * 2 + 2, l * 2);			
 					sRSSI = temps.Substring(EPClen * 2 + 2 + l * 2, 2);
 
-                        // Any reply with tags turns the beep on a few lines up, so a mismatch here
-                        // does not turn it off. The beep stops only on a round that returns no
-                        // tags.
+                        // The beep is on while the chosen code is among the tags of this reply.
                         if (sEPC == cbRfidCode.Text) beepflag = true;
 			
-				// The loop exits after the first record, so only the first tag in the reply is
-				// compared with the chosen code.
-				break;
+				EPClen += l + 2;
+				m++;
 				}
 			}
 		}

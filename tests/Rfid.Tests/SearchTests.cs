@@ -1,0 +1,115 @@
+using System.Linq;
+using System.Windows.Forms;
+using Rfid.Models;
+using Rfid.ViewModels;
+using Rfid.Views;
+using Xunit;
+
+namespace Rfid.Tests
+{
+    public class SearchTests : Database
+    {
+        const string ChairTag = "E20000000000000000000001", VaseTag = "E20000000000000000000003", NewTag = "E2000000000000000000000A";
+
+        public SearchTests()
+        {
+            new NomenklatureViewModel().CreateNomenktlature("00001", "Стул", "Стул офисный", "СТ-1", 2);
+            new NomenklatureViewModel().CreateNomenktlature("00002", "Ваза", "Ваза напольная", "ВЗ-2", 1);
+            foreach (Nomenklature item in new NomenklatureViewModel().GetNomenklatures())
+                new RfidViewModel().CreateRfid(item.Id, item.Id_1C, item.Id_1C == "00001" ? ChairTag : VaseTag, 0);
+            Reader.Field();
+        }
+
+        static SearchRfidForm Open(string itemName)
+        {
+            SearchRfidForm form = new SearchRfidForm();
+            Assert.Empty(Ui.Modal(form.Show));
+            ComboBox items = Ui.Get<ComboBox>(form, "cbNomSearch");
+            items.SelectedIndex = items.FindStringExact(itemName);
+            return form;
+        }
+
+        [Fact]
+        public void ScannedCodeIsLinkedToTheItemOnceOnly()
+        {
+            using (SearchRfidForm form = Open("Стул"))
+            {
+                Reader.Field(NewTag);
+                Ui.Click(form, "btActivateScan_Click");
+                Ui.Click(form, "timerAssign_Tick");
+                Ui.Click(form, "btActivateScan_Click");
+                Assert.Equal(NewTag, Ui.Get<TextBox>(form, "tbCode").Text);
+
+                Ui.Click(form, "btAssignRfid_Click");
+                Assert.Equal("Успех", Ui.Get<Label>(form, "lbResultAssign").Text);
+                RfidCode linked = new RfidViewModel().GetRfides().Single();
+                Assert.Equal(new object[] { NewTag, "00001" }, new object[] { linked.Code, linked.Id_1C });
+
+                Ui.Get<ComboBox>(form, "cbNomSearch").SelectedIndex = 0;
+                Ui.Click(form, "btAssignRfid_Click");
+                Assert.Equal("Ошибка", Ui.Get<Label>(form, "lbResultAssign").Text);
+                form.Close();
+            }
+        }
+
+        [Fact]
+        public void SearchBeepsOnlyWhileTheChosenCodeIsInTheField()
+        {
+            using (SearchRfidForm form = Open("Стул"))
+            {
+                ComboBox codes = Ui.Get<ComboBox>(form, "cbRfidCode");
+                codes.SelectedIndex = codes.FindStringExact(ChairTag);
+                Ui.Click(form, "btActivateSearch_Click");
+                bool[] beeps = new[] { new[] { VaseTag, ChairTag }, new[] { VaseTag }, new[] { ChairTag } }.Select(field =>
+                {
+                    Reader.Field(field);
+                    Ui.Click(form, "timerSearch_Tick");
+                    return Ui.Get<bool>(form, "beepflag");
+                }).ToArray();
+                Ui.Click(form, "btActivateSearch_Click");
+                Assert.Equal(new[] { true, false, true }, beeps);
+                form.Close();
+            }
+        }
+
+        [Fact]
+        public void SettingsAreShownAndWrittenToTheReader()
+        {
+            using (SearchRfidForm form = Open("Стул"))
+            {
+                Assert.Equal("03.01", Ui.Get<TextBox>(form, "tbVersion").Text);
+                Assert.Equal(50, Ui.Get<ComboBox>(form, "cbDmaxfre").Items.Count);
+                Ui.Get<ComboBox>(form, "cbPowerDbm").SelectedIndex = 17;
+                Ui.Get<ComboBox>(form, "cbDminfre").SelectedIndex = 4;
+                Ui.Get<ComboBox>(form, "cbDmaxfre").SelectedIndex = 20;
+                Ui.Click(form, "btnUpdate_Click");
+                form.Close();
+            }
+            using (InventoryEditForm form = new InventoryEditForm())
+            {
+                Assert.Empty(Ui.Modal(form.Show));
+                Assert.Equal(new[] { 17, 4, 20 }, new[] { "cbPowerDbm", "cbDminfre", "cbDmaxfre" }.Select(c => Ui.Get<ComboBox>(form, c).SelectedIndex));
+                Ui.Get<ComboBox>(form, "cbInventoryScan").SelectedIndex = 7;
+                Ui.Click(form, "btnUpdate_Click");
+                form.Close();
+            }
+            using (InventoryEditForm form = new InventoryEditForm())
+            {
+                Assert.Empty(Ui.Modal(form.Show));
+                Assert.Equal("10*100ms", Ui.Get<ComboBox>(form, "cbInventoryScan").Text);
+                form.Close();
+            }
+        }
+
+        [Fact]
+        public void WithNoReaderBothScreensSaySoAndClose()
+        {
+            Reader.None();
+            foreach (Form form in new Form[] { new SearchRfidForm(), new InventoryEditForm() })
+            {
+                Assert.Equal(new[] { "Неудалось соединиться с базой данных" }, Ui.Modal(form.Show));
+                Assert.True(form.IsDisposed);
+            }
+        }
+    }
+}
