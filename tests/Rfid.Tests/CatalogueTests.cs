@@ -12,11 +12,8 @@ namespace Rfid.Tests
         [Fact]
         public void ListIsOrderedByNameAndAClickOpensTheItemCard()
         {
-            NomenklatureViewModel items = new NomenklatureViewModel();
-            items.CreateNomenktlature("00001", "Стул", "Стул офисный", "СТ-1", 2);
-            new NomenklatureViewModel().CreateNomenktlature("00002", "Ваза", "Ваза напольная", "ВЗ-2", 1);
-            int vase = new NomenklatureViewModel().GetNomenklatures().Cast<Nomenklature>().Single(n => n.Name == "Ваза").Id;
-            new RfidViewModel().CreateRfid(vase, "00002", "E20000000000000000000003", 0);
+            AddItem("00001", "Стул", 2);
+            AddItem("00002", "Ваза", 1, "E20000000000000000000003");
             new BarcodeViewModel().CreateBarcode(new System.Collections.Generic.List<Barcode> { new Barcode { Code = "4600000000028", Id_1C = "00002" } }, new ProgressBar());
 
             using (NomenklaturesForm form = new NomenklaturesForm())
@@ -33,7 +30,7 @@ namespace Rfid.Tests
                     Ui.Get<TextBox>(dialog, "tbFullName").Text, Ui.Get<TextBox>(dialog, "tbArticul").Text,
                     Ui.Get<ListView>(dialog, "lvRfid").Items[0].Text, Ui.Get<ListView>(dialog, "lvBarcode").Items[0].Text,
                 });
-                Assert.Equal(new[] { "00002", "Ваза", "Ваза напольная", "ВЗ-2", "E20000000000000000000003", "4600000000028" }, card);
+                Assert.Equal(new[] { "00002", "Ваза", "Ваза полное", "Ва", "E20000000000000000000003", "4600000000028" }, card);
             }
         }
     }

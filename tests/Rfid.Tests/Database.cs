@@ -1,6 +1,8 @@
 using System.IO;
+using System.Linq;
 using Mono.Data.Sqlite;
-using Xunit;
+using Rfid.Models;
+using Rfid.ViewModels;
 
 namespace Rfid.Tests
 {
@@ -20,6 +22,18 @@ namespace Rfid.Tests
                 cn.Open();
                 new SqliteCommand(File.ReadAllText(Path.Combine(Folder, "bdRfid.sql")), cn).ExecuteNonQuery();
             }
+        }
+
+        /// <summary>
+        /// Adds an item to the catalogue with the given tag codes, as an import would.
+        /// </summary>
+        private protected static Nomenklature AddItem(string id_1C, string name, int plan, params string[] codes)
+        {
+            new NomenklatureViewModel().CreateNomenktlature(id_1C, name, name + " полное", name.Substring(0, 2), plan);
+            Nomenklature item = new NomenklatureViewModel().GetNomenklatures().Cast<Nomenklature>().Single(n => n.Id_1C == id_1C);
+            foreach (string code in codes)
+                new RfidViewModel().CreateRfid(item.Id, id_1C, code, 0);
+            return item;
         }
     }
 }

@@ -1,9 +1,6 @@
-using System;
 using System.Data;
 using System.Linq;
 using System.Windows.Forms;
-using Rfid.Models;
-using Rfid.ViewModels;
 using Xunit;
 
 namespace Rfid.Tests
@@ -14,11 +11,8 @@ namespace Rfid.Tests
 
         public InventoryTests()
         {
-            new NomenklatureViewModel().CreateNomenktlature("00001", "Стул", "Стул офисный", "СТ-1", 2);
-            new NomenklatureViewModel().CreateNomenktlature("00002", "Ваза", "Ваза напольная", "ВЗ-2", 1);
-            foreach (Nomenklature item in new NomenklatureViewModel().GetNomenklatures())
-                foreach (string code in item.Id_1C == "00001" ? new[] { ChairTag1, ChairTag2 } : new[] { VaseTag })
-                    new RfidViewModel().CreateRfid(item.Id, item.Id_1C, code, 0);
+            AddItem("00001", "Стул", 2, ChairTag1, ChairTag2);
+            AddItem("00002", "Ваза", 1, VaseTag);
             Reader.Field();
         }
 

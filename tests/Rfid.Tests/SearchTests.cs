@@ -13,10 +13,8 @@ namespace Rfid.Tests
 
         public SearchTests()
         {
-            new NomenklatureViewModel().CreateNomenktlature("00001", "Стул", "Стул офисный", "СТ-1", 2);
-            new NomenklatureViewModel().CreateNomenktlature("00002", "Ваза", "Ваза напольная", "ВЗ-2", 1);
-            foreach (Nomenklature item in new NomenklatureViewModel().GetNomenklatures())
-                new RfidViewModel().CreateRfid(item.Id, item.Id_1C, item.Id_1C == "00001" ? ChairTag : VaseTag, 0);
+            AddItem("00001", "Стул", 2, ChairTag);
+            AddItem("00002", "Ваза", 1, VaseTag);
             Reader.Field();
         }
 
