@@ -75,18 +75,10 @@ namespace Rfid.Tests
         {
             using (SearchRfidForm form = Open("Стул"))
             {
-                Assert.Equal("03.01", Ui.Get<TextBox>(form, "tbVersion").Text);
-                Assert.Equal(50, Ui.Get<ComboBox>(form, "cbDmaxfre").Items.Count);
+                Assert.Equal(new[] { "03.01", "30", "902.75 MHz", "927.25 MHz", "30*100ms" },
+                    new[] { "tbVersion", "cbPowerDbm", "cbDminfre", "cbDmaxfre", "cbInventoryScan" }.Select(c => Ui.Get<Control>(form, c).Text));
                 Ui.Get<ComboBox>(form, "cbPowerDbm").SelectedIndex = 17;
                 Ui.Get<ComboBox>(form, "cbDminfre").SelectedIndex = 4;
-                Ui.Get<ComboBox>(form, "cbDmaxfre").SelectedIndex = 20;
-                Ui.Click(form, "btnUpdate_Click");
-                form.Close();
-            }
-            using (InventoryEditForm form = new InventoryEditForm())
-            {
-                Assert.Empty(Ui.Modal(form.Show));
-                Assert.Equal(new[] { 17, 4, 20 }, new[] { "cbPowerDbm", "cbDminfre", "cbDmaxfre" }.Select(c => Ui.Get<ComboBox>(form, c).SelectedIndex));
                 Ui.Get<ComboBox>(form, "cbInventoryScan").SelectedIndex = 7;
                 Ui.Click(form, "btnUpdate_Click");
                 form.Close();
@@ -94,7 +86,18 @@ namespace Rfid.Tests
             using (InventoryEditForm form = new InventoryEditForm())
             {
                 Assert.Empty(Ui.Modal(form.Show));
-                Assert.Equal("10*100ms", Ui.Get<ComboBox>(form, "cbInventoryScan").Text);
+                Assert.Equal(new[] { "17", "904.75 MHz", "927.25 MHz", "10*100ms" },
+                    new[] { "cbPowerDbm", "cbDminfre", "cbDmaxfre", "cbInventoryScan" }.Select(c => Ui.Get<Control>(form, c).Text));
+                Ui.Get<ComboBox>(form, "cbPowerDbm").SelectedIndex = 30;
+                Ui.Get<ComboBox>(form, "cbDminfre").SelectedIndex = 0;
+                Ui.Get<ComboBox>(form, "cbInventoryScan").SelectedIndex = 27;
+                Ui.Click(form, "btnUpdate_Click");
+                form.Close();
+            }
+            using (SearchRfidForm form = Open("Стул"))
+            {
+                Assert.Equal(new[] { "30", "902.75 MHz", "30*100ms" },
+                    new[] { "cbPowerDbm", "cbDminfre", "cbInventoryScan" }.Select(c => Ui.Get<Control>(form, c).Text));
                 form.Close();
             }
         }

@@ -727,8 +727,9 @@ namespace Rfid.Views
             for (i = 0; i < 31; i++) cbPowerDbm.Items.Add(i.ToString());
             cbPowerDbm.SelectedIndex = 0;
 
-            // i continues from 31, so the scan-time list holds 31 to 256 (226 items). Index 27 is
-            // "58*100ms" until the reader's value replaces it.
+            // The scan-time list holds 3 to 256, so index 27 is "30*100ms" until the reader's value
+            // replaces it.
+            i = 3;
             while (i < 257)
             {
                 cbInventoryScan.Items.Add(Convert.ToString(i) +"*100ms");
