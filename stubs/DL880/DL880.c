@@ -4,7 +4,6 @@
    file there is no reader: ConnectReader fails. The settings written are kept and reported. */
 #include <stdio.h>
 #include <stdlib.h>
-#include <string.h>
 #include <ctype.h>
 
 typedef unsigned char byte;

@@ -16,7 +16,7 @@ namespace Rfid.Tests
             Reader.Field();
         }
 
-        static InventoryEditForm NewDocument()
+        internal static InventoryEditForm NewDocument()
         {
             InventoryEditForm form = new InventoryEditForm();
             Assert.Empty(Ui.Modal(form.Show));

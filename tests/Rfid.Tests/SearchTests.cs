@@ -83,9 +83,8 @@ namespace Rfid.Tests
                 Ui.Click(form, "btnUpdate_Click");
                 form.Close();
             }
-            using (InventoryEditForm form = new InventoryEditForm())
+            using (InventoryEditForm form = InventoryTests.NewDocument())
             {
-                Assert.Empty(Ui.Modal(form.Show));
                 Assert.Equal(new[] { "17", "904.75 MHz", "927.25 MHz", "10*100ms" },
                     new[] { "cbPowerDbm", "cbDminfre", "cbDmaxfre", "cbInventoryScan" }.Select(c => Ui.Get<Control>(form, c).Text));
                 Ui.Get<ComboBox>(form, "cbPowerDbm").SelectedIndex = 30;
