@@ -37,6 +37,28 @@ namespace System.Data.SqlServerCe
         public void Close() { Inner.Close(); }
 
         public void Dispose() { Inner.Dispose(); }
+
+        /// <summary>
+        /// Closing the connection before Commit rolls the transaction back.
+        /// </summary>
+        public SqlCeTransaction BeginTransaction()
+        {
+            try { return new SqlCeTransaction(Inner.BeginTransaction()); }
+            catch (SqliteException e) { throw new SqlCeException(e); }
+        }
+    }
+
+    public class SqlCeTransaction
+    {
+        internal readonly SqliteTransaction Inner;
+
+        internal SqlCeTransaction(SqliteTransaction inner) { Inner = inner; }
+
+        public void Commit()
+        {
+            try { Inner.Commit(); }
+            catch (SqliteException e) { throw new SqlCeException(e); }
+        }
     }
 
     public class SqlCeParameterCollection
@@ -72,6 +94,11 @@ namespace System.Data.SqlServerCe
         {
             get { return connection; }
             set { connection = value; inner.Connection = value.Inner; }
+        }
+
+        public SqlCeTransaction Transaction
+        {
+            set { inner.Transaction = value.Inner; }
         }
 
         public CommandType CommandType { get; set; }

@@ -1,4 +1,6 @@
+using System;
 using System.Data;
+using System.Reflection;
 using System.Linq;
 using System.Windows.Forms;
 using Xunit;
@@ -62,6 +64,8 @@ namespace Rfid.Tests
                 Reader.Field(ChairTag1);
                 Scan(form, 1);
                 Assert.Equal(new[] { "Документ записан" }, Ui.Modal(() => Ui.Click(form, "btSave_Click")));
+                Ui.Get<DataTable>(form, "dataTabInvent").Rows[1]["CountFact"] = DBNull.Value;
+                Assert.IsType<FormatException>(Assert.Throws<TargetInvocationException>(() => Ui.Click(form, "btSave_Click")).InnerException);
                 form.Close();
             }
 

@@ -15,8 +15,7 @@ namespace Rfid.ViewModels
     class BarcodeViewModel
     {
         /// <summary>
-        /// Shared by all methods; each using block below disposes it, so it is recreated before
-        /// reuse.
+        /// Shared by all methods; each one opens it and closes it again before returning.
         /// </summary>
         public SqlCeConnection cn = new SqlCeConnection
             ("Data Source =" + Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location) + "\\bdRfid.sdf");
@@ -30,15 +29,14 @@ namespace Rfid.ViewModels
             System.Data.SqlServerCe.SqlCeCommand sqlCmd = new System.Data.SqlServerCe.SqlCeCommand(selectQuery, cn);
             sqlCmd.Parameters.AddWithValue("@nomId", nomId);
 
-            // Disposing this.cn here leaves the field unusable for later calls on this instance.
-            using (SqlCeConnection cn = this.cn)
+            try
             {
                 cn.Open();
 
                 {
-                    // Any exception ends the read silently, and the caller gets the rows read so
-                    // far, possibly none. A DBNull in Id or NomId fails the int cast and ends the
-                    // read the same way.
+                    // Any exception ends the read with its message shown, and the caller gets the
+                    // rows read so far, possibly none. A DBNull in Id or NomId fails the int cast
+                    // and ends the read the same way.
                     try
                     {
                         SqlCeDataReader sqlDataReader = sqlCmd.ExecuteReader();
@@ -54,8 +52,12 @@ namespace Rfid.ViewModels
                             barcodes.Add(b);
                         }
                     }
-                    catch (Exception) { }
+                    catch (Exception e) { MessageBox.Show(e.Message); }
                 }
+            }
+            finally
+            {
+                cn.Close();
             }
 
             return barcodes;
@@ -79,14 +81,14 @@ namespace Rfid.ViewModels
 
             cn = new SqlCeConnection("Data Source =" + Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location) + "\\bdRfid.sdf");
 
-            // FillNomId as written always returns "success".
+            // FillNomId returns the error message when the items could not be read.
             if (result == "success")
             {
                 try
                 {
                     // Rows are inserted one by one without a transaction, so rows inserted before
                     // a failure stay in the table.
-                    using (SqlCeConnection cn = this.cn)
+                    try
                     {
                         cn.Open();
                         foreach (Barcode b in listBarcode)
@@ -104,6 +106,10 @@ namespace Rfid.ViewModels
                             }
                         }
 
+                        cn.Close();
+                    }
+                    finally
+                    {
                         cn.Close();
                     }
                 }
@@ -126,7 +132,7 @@ namespace Rfid.ViewModels
             // Slots are indexed by Nomenklature.Id; FillMappingArray grows the array to the
             // largest Id.
             System.Array mappingNomId = System.Array.CreateInstance(typeof(string), listBarcode.Count);
-            FillMappingArray(ref mappingNomId);
+            result = FillMappingArray(ref mappingNomId);
 
             int index;
 
@@ -146,8 +152,9 @@ namespace Rfid.ViewModels
             return result;
         }
 
-        private void FillMappingArray(ref System.Array mappingId)
+        private string FillMappingArray(ref System.Array mappingId)
         {
+            string result = "success";
             // ORDER BY has no effect on the mapping, because each value is placed by its Id.
             System.Data.SqlServerCe.SqlCeCommand cmd = new System.Data.SqlServerCe.SqlCeCommand("SELECT * FROM Nomenklature ORDER BY Name", cn);
             try
@@ -174,9 +181,16 @@ namespace Rfid.ViewModels
             }
             catch (System.Data.SqlServerCe.SqlCeException e)
             {
-                // On failure the mapping stays partly filled and FillNomId still goes on.
+                // On failure the mapping stays partly filled, and the message goes back through
+                // FillNomId so that no barcode is stored.
                 MessageBox.Show(e.Message);
+                result = e.Message;
             }
+            finally
+            {
+                cn.Close();
+            }
+            return result;
         }
     }
 }

@@ -23,9 +23,7 @@ namespace Rfid.ViewModels
             try
             {
                 SqlCeCommand command;
-                // Disposing this alias disposes the shared field connection, so after one call
-                // this instance's connection cannot be opened again.
-                using (SqlCeConnection cn = this.cn)
+                try
                 {
                     this.cn.Open();
                    
@@ -62,6 +60,10 @@ namespace Rfid.ViewModels
                         command.ExecuteNonQuery();
                         cn.Close();
                     }
+                }
+                finally
+                {
+                    cn.Close();
                 }
             }
             catch (SqlCeException ex)

@@ -31,17 +31,19 @@ namespace Rfid.ViewModels
                 SqlCeCommand command;
                 int id = 0;
 
-                // Disposing the connection at the end of this block disposes the shared field, so
-                // later calls on the same instance reuse a disposed connection object.
-                using (this.cn)
+                // The header and its lines are written in one transaction, which closing the
+                // connection before the commit rolls back.
+                try
                 {
                     query = "INSERT INTO DocInventory (DateDoc, Manager) VALUES (@dateDoc, @manager)";
                     command = new SqlCeCommand(query);
 
                     this.cn.Open();
+                    SqlCeTransaction transaction = this.cn.BeginTransaction();
                     using (command)
                     {
                         command.Connection = this.cn;
+                        command.Transaction = transaction;
                         command.Parameters.AddWithValue("@dateDoc", dateDoc);
                         command.Parameters.AddWithValue("@manager", manager);
              
@@ -58,6 +60,7 @@ namespace Rfid.ViewModels
                     using (command)
                     {
                         command.Connection = this.cn;
+                        command.Transaction = transaction;
                         id = Convert.ToInt32(command.ExecuteScalar().ToString());
                     }
 
@@ -67,9 +70,6 @@ namespace Rfid.ViewModels
                         {
                             docId = id;
 
-                            // The header and the lines are not wrapped in a transaction, so a
-                            // failure part way through leaves the header and the lines already
-                            // inserted in place.
                             foreach (DataRow row in dataInventory.AsEnumerable())
                             {
                                 query = "INSERT INTO DataInventory (NomId, NomName, CountPlan, CountFact, DocId) VALUES " +
@@ -78,10 +78,11 @@ namespace Rfid.ViewModels
                             using (command)
                             {
                                 command.Connection = this.cn;
+                                command.Transaction = transaction;
                                 // Values are converted through their string form, so a null or
                                 // non-numeric cell throws a FormatException or
                                 // InvalidCastException, which the SqlCeException handler does not
-                                // catch.
+                                // catch; nothing of the document is then kept.
                                 command.Parameters.AddWithValue("@nomId", Convert.ToInt32(row["NomId"].ToString()));
                                 command.Parameters.AddWithValue("@nomName", row["NomName"].ToString());
                                 command.Parameters.AddWithValue("@countPlan", Convert.ToInt32(row["CountPlan"].ToString()));
@@ -92,8 +93,13 @@ namespace Rfid.ViewModels
                                 }
                             }
                         }
+                    transaction.Commit();
                     this.cn.Close();
 
+                }
+                finally
+                {
+                    this.cn.Close();
                 }
             }
             catch (SqlCeException)
@@ -117,16 +123,19 @@ namespace Rfid.ViewModels
                 string query;
                 SqlCeCommand command;
 
-                using (this.cn)
+                // One transaction, so a failure leaves the document's old lines as they were.
+                try
                 {
                     query = "UPDATE DocInventory SET DateDoc = @dateDoc, Manager = @manager " +
                         "WHERE Id = @docId";
                     command = new SqlCeCommand(query);
 
                     this.cn.Open();
+                    SqlCeTransaction transaction = this.cn.BeginTransaction();
                     using (command)
                     {
                         command.Connection = this.cn;
+                        command.Transaction = transaction;
                         command.Parameters.AddWithValue("@dateDoc", dateDoc);
                         command.Parameters.AddWithValue("@manager", manager);
                         command.Parameters.AddWithValue("@docId", docId);
@@ -142,6 +151,7 @@ namespace Rfid.ViewModels
                     using (command)
                     {
                         command.Connection = this.cn;
+                        command.Transaction = transaction;
                         command.Parameters.AddWithValue("@docId", docId);
 
                         command.ExecuteNonQuery();
@@ -156,6 +166,7 @@ namespace Rfid.ViewModels
                         using (command)
                         {
                             command.Connection = this.cn;
+                            command.Transaction = transaction;
                             command.Parameters.AddWithValue("@nomId", Convert.ToInt32(row["NomId"].ToString()));
                             command.Parameters.AddWithValue("@nomName", row["NomName"].ToString());
                             command.Parameters.AddWithValue("@countPlan", Convert.ToInt32(row["CountPlan"].ToString()));
@@ -165,6 +176,11 @@ namespace Rfid.ViewModels
                             command.ExecuteNonQuery();
                         }
                         }
+                    transaction.Commit();
+                    this.cn.Close();
+                }
+                finally
+                {
                     this.cn.Close();
                 }
             }
@@ -190,8 +206,6 @@ namespace Rfid.ViewModels
             try
             {
                 cn.Open();
-                // On an exception the reader is not closed and the connection stays open, so the
-                // next Open on this instance can fail.
                 SqlCeDataReader dataReader = command.ExecuteReader();
                 while (dataReader.Read())
                 {
@@ -210,6 +224,10 @@ namespace Rfid.ViewModels
             catch (SqlCeException e)
             {
                 result = e.Message;
+            }
+            finally
+            {
+                cn.Close();
             }
 
             return result;
@@ -257,6 +275,10 @@ namespace Rfid.ViewModels
             {
                 result = e.Message;
             }
+            finally
+            {
+                cn.Close();
+            }
 
             return result;
         }
@@ -272,7 +294,7 @@ namespace Rfid.ViewModels
                 string query;
                 SqlCeCommand command;
 
-                using (this.cn)
+                try
                 {
                     // The header is deleted before its lines, with no transaction; a failure on
                     // the second delete leaves orphan lines under a missing DocId.
@@ -297,6 +319,10 @@ namespace Rfid.ViewModels
 
                         command.ExecuteNonQuery();
                     }
+                    this.cn.Close();
+                }
+                finally
+                {
                     this.cn.Close();
                 }
             }

@@ -52,6 +52,10 @@ namespace Rfid.ViewModels
             {
                 MessageBox.Show(e.Message);
             }
+            finally
+            {
+                cn.Close();
+            }
             return listNom;
         }
 
@@ -63,7 +67,7 @@ namespace Rfid.ViewModels
 			string success = "success";
             try
             {
-                using (SqlCeConnection cn = this.cn)
+                try
                 {
                     this.cn.Open();
                     using (SqlCeCommand cmd = new SqlCeCommand("INSERT INTO Nomenklature" +
@@ -81,6 +85,10 @@ namespace Rfid.ViewModels
                         cmd.ExecuteNonQuery();
                         this.cn.Close();
                     }
+                }
+                finally
+                {
+                    this.cn.Close();
                 }
             }
             catch (SqlCeException e)
@@ -102,7 +110,7 @@ namespace Rfid.ViewModels
             string success = "success";
             try
             {
-                using (SqlCeConnection cn = this.cn)
+                try
                 {
                     this.cn.Open();                   
                     
@@ -123,6 +131,10 @@ namespace Rfid.ViewModels
                             k++;
 						}
                     }
+                    this.cn.Close();
+                }
+                finally
+                {
                     this.cn.Close();
                 }
             }

@@ -32,15 +32,14 @@ namespace Rfid.ViewModels
        {
            ArrayList listRfides = new ArrayList();
 
-           using (SqlCeConnection cn = this.cn)
+           try
            {
                string commandText = "SELECT Code, NomId, Id FROM RfidCode " +
                    "WHERE NomId = @nomId";
                SqlCeCommand cmd = new SqlCeCommand(commandText, this.cn);
                cmd.Parameters.AddWithValue("@nomId", nomId);
                this.cn.Open();
-               // Any read error is swallowed. The caller then gets the rows read so far, possibly
-               // none.
+               // A read error is shown. The caller then gets the rows read so far, possibly none.
                try
                {
                    SqlCeDataReader sqlReader = cmd.ExecuteReader();
@@ -55,8 +54,12 @@ namespace Rfid.ViewModels
                    sqlReader.Close();
                    sqlReader.Dispose();
                }
-               catch (Exception)
-               { }
+               catch (Exception e)
+               { MessageBox.Show(e.Message); }
+               this.cn.Close();
+           }
+           finally
+           {
                this.cn.Close();
            }
            return listRfides;
@@ -69,7 +72,7 @@ namespace Rfid.ViewModels
        {
            List<RfidCode> listRfides = new List<RfidCode>();
 
-           using (SqlCeConnection cn = this.cn)
+           try
            {
                // Sorting by Id_1C keeps the tags of one item next to each other. The export in
                // Exchange1C relies on this to group tags under one item node.
@@ -92,8 +95,12 @@ namespace Rfid.ViewModels
                    sqlReader.Close();
                    sqlReader.Dispose();
                }
-               catch (Exception)
-               { }
+               catch (Exception e)
+               { MessageBox.Show(e.Message); }
+               this.cn.Close();
+           }
+           finally
+           {
                this.cn.Close();
            }
            return listRfides;
@@ -104,7 +111,7 @@ namespace Rfid.ViewModels
        /// </summary>
        public void FillTabNomIdRfid(ref DataTable tabCodeNomId)
        {
-           using (SqlCeConnection cn = this.cn)
+           try
            {
                string commandText = "SELECT Code, NomId FROM RfidCode";
                SqlCeCommand cmd = new SqlCeCommand(commandText, this.cn);
@@ -129,6 +136,10 @@ namespace Rfid.ViewModels
                catch (Exception)
                { }
            }
+           finally
+           {
+               this.cn.Close();
+           }
        }
        /// <summary>
        /// Returns "success" when the tag is inserted. Returns the already-assigned text when the
@@ -139,7 +150,7 @@ namespace Rfid.ViewModels
            string success = "success";
            try
            {
-               using (SqlCeConnection cn = this.cn)
+               try
                {
                    this.cn.Open();
                    bool isRfidCode = false;
@@ -174,6 +185,10 @@ namespace Rfid.ViewModels
 
                    this.cn.Close();
                }
+               finally
+               {
+                   this.cn.Close();
+               }
            }
            catch (SqlCeException e)
            {
@@ -198,8 +213,7 @@ namespace Rfid.ViewModels
            // nothing is inserted, and that message is returned instead.
            string success = FillNomId(ref listRfid);
 
-           // FillNomId's using block disposed the shared connection, so a fresh one is built here
-           // before the inserts.
+           // A fresh connection is built here before the inserts.
            cn = new SqlCeConnection("Data Source =" +
             System.IO.Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location) +
             "\\bdRfid.sdf");
@@ -208,7 +222,7 @@ namespace Rfid.ViewModels
            {
            try
            {
-               using (SqlCeConnection cn = this.cn)
+               try
                {
                    this.cn.Open();
                    // Unlike the single-tag overload, this loop does no duplicate-code check. Each
@@ -232,6 +246,10 @@ namespace Rfid.ViewModels
                    }
                    this.cn.Close();
                }
+               finally
+               {
+                   this.cn.Close();
+               }
            }
            catch (SqlCeException e)
            {
@@ -249,7 +267,7 @@ namespace Rfid.ViewModels
        private string FillNomId(ref List<RfidCode> listRfidcode)
        {
            string success = "success";
-           using (SqlCeConnection cn = this.cn)
+           try
            {
                SqlCeDataReader sqlReader;
                string commandText = "SELECT Id FROM Nomenklature WHERE Id_1C = @id_1C";
@@ -265,6 +283,7 @@ namespace Rfid.ViewModels
                        {
                            rfidcode.NomId = Convert.ToInt32(sqlReader["Id"]);
                        }
+                       sqlReader.Close();
                    }
                    catch (Exception ex)
                    {
@@ -273,6 +292,10 @@ namespace Rfid.ViewModels
                        success = ex.Message;
                    }
                }
+               this.cn.Close();
+           }
+           finally
+           {
                this.cn.Close();
            }
            return success;
