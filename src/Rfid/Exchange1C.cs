@@ -154,7 +154,7 @@ namespace Rfid
                 SqlCeCommand cmd = new SqlCeCommand(commandText, cn);
                 cn.Open();
                 // A NULL count, date or document value makes the conversion throw. The loop stops
-                // there, and the rows read so far are returned.
+                // there with the error shown, and the rows read so far are returned.
                 try
                 {
                     SqlCeDataReader sqlReader = cmd.ExecuteReader();
@@ -172,8 +172,8 @@ namespace Rfid
                     sqlReader.Close();
                     sqlReader.Dispose();
                 }
-                catch(Exception)
-                { }
+                catch(Exception e)
+                { MessageBox.Show(e.Message); }
                 cn.Close();
             }
             return listInventory;

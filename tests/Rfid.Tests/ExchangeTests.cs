@@ -1,6 +1,8 @@
 using System;
+using System.Globalization;
 using System.IO;
 using System.Linq;
+using System.Threading;
 using System.Windows.Forms;
 using System.Xml;
 using Rfid.Models;
@@ -14,7 +16,7 @@ namespace Rfid.Tests
     {
         const string File1C = @"<?xml version=""1.0"" encoding=""utf-8""?>
 <head>
-  <Номенклатура Id=""00001"" Name=""Стул"" FullName=""Стул офисный"" Articul=""СТ-1"" Count=""2"">
+  <Номенклатура Id=""00001"" Name=""Стул"" FullName=""Стул офисный"" Articul=""СТ-1"" Count=""1.5"">
     <Barcode Id=""4600000000011""/>
     <Rfidcode Id=""E20000000000000000000001""/>
     <Rfidcode Id=""E20000000000000000000002""/>
@@ -31,11 +33,17 @@ namespace Rfid.Tests
         static string Import()
         {
             File.WriteAllText(Path.Combine(Folder, "1c_tsd.xml"), File1C);
-            using (ExchangeForm form = new ExchangeForm())
+            CultureInfo culture = Thread.CurrentThread.CurrentCulture;
+            Thread.CurrentThread.CurrentCulture = new CultureInfo("ru-RU");
+            try
             {
-                Assert.Empty(Ui.Modal(() => Ui.Click(form, "btDownload_Click")));
-                return Ui.Get<Label>(form, "lbResult").Text;
+                using (ExchangeForm form = new ExchangeForm())
+                {
+                    Assert.Empty(Ui.Modal(() => Ui.Click(form, "btDownload_Click")));
+                    return Ui.Get<Label>(form, "lbResult").Text;
+                }
             }
+            finally { Thread.CurrentThread.CurrentCulture = culture; }
         }
 
         static Nomenklature Item(string id_1C)
@@ -67,11 +75,13 @@ namespace Rfid.Tests
         }
 
         [Fact]
-        public void ImportWithNoFileSaysSo()
+        public void ImportWithNoFileSaysSoAndKeepsTheCatalogue()
         {
+            Import();
             File.Delete(Path.Combine(Folder, "1c_tsd.xml"));
             using (ExchangeForm form = new ExchangeForm())
                 Assert.Equal(new[] { "Нет файла для выгрузки" }, Ui.Modal(() => Ui.Click(form, "btDownload_Click")));
+            Assert.Equal(3, new NomenklatureViewModel().GetNomenklatures().Count);
         }
 
         [Fact]

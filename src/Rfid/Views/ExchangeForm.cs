@@ -2,6 +2,7 @@ using Rfid.Models;
 using Rfid.ViewModels;
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -22,101 +23,99 @@ namespace Rfid.Views
         /// </summary>
         private void btDownload_Click(object sender, EventArgs e)
         {
-            // Tables are cleared before the file is read, so a missing or malformed file leaves
-            // them empty.
-            string result = new CommonModul().ClearTables();
-
-            // When clearing fails, nothing is imported and no message appears.
-            if (result == "success")
+            string result;
+            try
             {
-                try
+                XmlReader reader = XmlReader.Create(Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location) + "\\1c_tsd.xml");
+                string id = String.Empty;
+                List<Barcode> barcodes = new List<Barcode>();
+                List<RfidCode> rfidCodes = new List<RfidCode>();
+                List<Nomenklature> nomenklatures = new List<Nomenklature>();
+                while (reader.Read())
                 {
-                    XmlReader reader = XmlReader.Create(Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location) + "\\1c_tsd.xml");
-                    string id = String.Empty;
-                    List<Barcode> barcodes = new List<Barcode>();
-                    List<RfidCode> rfidCodes = new List<RfidCode>();
-                    List<Nomenklature> nomenklatures = new List<Nomenklature>();
-                    while (reader.Read())
+                    // Barcode and Rfidcode elements take the Id of the latest preceding
+                    // Номенклатура, so they must follow their item in the file.
+                    if (reader.NodeType == XmlNodeType.Element && reader.Name == "Номенклатура")
                     {
-                        // Barcode and Rfidcode elements take the Id of the latest preceding
-                        // Номенклатура, so they must follow their item in the file.
-                        if (reader.NodeType == XmlNodeType.Element && reader.Name == "Номенклатура")
-                        {
-                            id = String.Empty;
-                            id = reader.GetAttribute("Id");
-                            Nomenklature n = new Nomenklature();
-                            n.Id_1C = id;
-                            n.Name = reader.GetAttribute("Name");
-                            n.FullName = reader.GetAttribute("FullName");
-                            n.Articul = reader.GetAttribute("Articul");
-                            // Parsed with the current culture and rounded half to even: "2.5"
-                            // gives 2 and "3.5" gives 4. A missing Count gives 0.
-                            n.CountPlan = (int)Math.Round(Convert.ToDouble(reader.GetAttribute("Count")), 0);
-                            nomenklatures.Add(n);
-                        }
-
-                        if (reader.NodeType == XmlNodeType.Element && reader.Name == "Barcode")
-                        {
-                            Barcode b = new Barcode();
-                            b.Id_1C = id;
-                            b.Code = reader.GetAttribute("Id");
-                            barcodes.Add(b);
-                        }
-
-                        if (reader.NodeType == XmlNodeType.Element && reader.Name == "Rfidcode")
-                        {
-                            RfidCode rf = new RfidCode();
-                            rf.Id_1C = id;
-                            rf.Code = reader.GetAttribute("Id");
-                            rf.NewCode = 0;
-                            rfidCodes.Add(rf);
-                        }
-                    }
-                    reader.Close();
-
-                    pbStateExchange.Visible = true;
-
-                    // Items are stored first because the barcode import looks up NomId from the
-                    // Nomenklature table.
-                    if (nomenklatures.Count() > 0)
-                    {
-                        lbResult.Text = Properties.Resources.NomenclatureLoading;
-                        result = new NomenklatureViewModel().CreateNomenktlature(nomenklatures, pbStateExchange);
+                        id = String.Empty;
+                        id = reader.GetAttribute("Id");
+                        Nomenklature n = new Nomenklature();
+                        n.Id_1C = id;
+                        n.Name = reader.GetAttribute("Name");
+                        n.FullName = reader.GetAttribute("FullName");
+                        n.Articul = reader.GetAttribute("Articul");
+                        // Parsed with a dot as the decimal separator, whatever the device's
+                        // culture, and rounded half to even: "2.5" gives 2 and "3.5" gives 4. A
+                        // missing Count gives 0.
+                        n.CountPlan = (int)Math.Round(Convert.ToDouble(reader.GetAttribute("Count"), CultureInfo.InvariantCulture), 0);
+                        nomenklatures.Add(n);
                     }
 
-                    if (barcodes.Count() > 0)
+                    if (reader.NodeType == XmlNodeType.Element && reader.Name == "Barcode")
                     {
-                        lbResult.Text = Properties.Resources.BarCodesLoading;
-                        result = new BarcodeViewModel().CreateBarcode(barcodes, pbStateExchange);
+                        Barcode b = new Barcode();
+                        b.Id_1C = id;
+                        b.Code = reader.GetAttribute("Id");
+                        barcodes.Add(b);
                     }
 
-                    if (rfidCodes.Count() > 0)
+                    if (reader.NodeType == XmlNodeType.Element && reader.Name == "Rfidcode")
                     {
-                        lbResult.Text = Properties.Resources.RfidLoading;
-                        result = new RfidViewModel().CreateRfid(rfidCodes, pbStateExchange);
+                        RfidCode rf = new RfidCode();
+                        rf.Id_1C = id;
+                        rf.Code = reader.GetAttribute("Id");
+                        rf.NewCode = 0;
+                        rfidCodes.Add(rf);
                     }
-
-                    pbStateExchange.Visible = false;
-
-                    // Each step overwrites result, so only the last step that ran decides whether
-                    // the summary is shown.
-                    if (result == "success")
-                    {
-                        lbResult.Text = Properties.Resources.NomenclatureLoaded + nomenklatures.Count().ToString()
-                        + Properties.Resources.BarCode + barcodes.Count().ToString()
-                        + "; RFID - " + rfidCodes.Count().ToString();
-                    }
-
-                    nomenklatures = null;
-                    barcodes = null;
-                    rfidCodes = null;
-
                 }
-                catch (Exception)
+                reader.Close();
+
+                // The tables are emptied only once the whole file has been read, so a missing or
+                // malformed file leaves them as they were. When clearing fails, nothing is
+                // imported and no message appears.
+                result = new CommonModul().ClearTables();
+
+                pbStateExchange.Visible = true;
+
+                // Items are stored first because the barcode import looks up NomId from the
+                // Nomenklature table. A step that fails stops the steps after it.
+                if (result == "success" && nomenklatures.Count() > 0)
                 {
-                    MessageBox.Show(Rfid.Properties.Resources.NoFileToLoad);
-                    result = "";
+                    lbResult.Text = Properties.Resources.NomenclatureLoading;
+                    result = new NomenklatureViewModel().CreateNomenktlature(nomenklatures, pbStateExchange);
                 }
+
+                if (result == "success" && barcodes.Count() > 0)
+                {
+                    lbResult.Text = Properties.Resources.BarCodesLoading;
+                    result = new BarcodeViewModel().CreateBarcode(barcodes, pbStateExchange);
+                }
+
+                if (result == "success" && rfidCodes.Count() > 0)
+                {
+                    lbResult.Text = Properties.Resources.RfidLoading;
+                    result = new RfidViewModel().CreateRfid(rfidCodes, pbStateExchange);
+                }
+
+                pbStateExchange.Visible = false;
+
+                // The summary is shown only when every step succeeded.
+                if (result == "success")
+                {
+                    lbResult.Text = Properties.Resources.NomenclatureLoaded + nomenklatures.Count().ToString()
+                    + Properties.Resources.BarCode + barcodes.Count().ToString()
+                    + "; RFID - " + rfidCodes.Count().ToString();
+                }
+
+                nomenklatures = null;
+                barcodes = null;
+                rfidCodes = null;
+
+            }
+            catch (Exception)
+            {
+                MessageBox.Show(Rfid.Properties.Resources.NoFileToLoad);
+                result = "";
             }
         }
 
