@@ -79,7 +79,7 @@ namespace Rfid
             
             Cursor.Current = Cursors.WaitCursor;
 
-            if (defaultInstance == null)
+            if (defaultInstance == null || defaultInstance.IsDisposed)
             {
                 defaultInstance = new InventoryEditForm();
             }
@@ -451,6 +451,9 @@ namespace Rfid
             // The table is dropped on close. After this, reusing this instance through Instance()
             // would hit a null dataTabInvent.
             dataTabInvent = null;
+            // A scan still running stops, with its beep thread.
+            timerInventory.Enabled = false;
+            queryflag = false;
 
             //Отключаемся от считывателя и выключаем его питание
             RWDev.DisConnectReader();
@@ -472,9 +475,8 @@ namespace Rfid
 
             cbPowerDbm.SelectedIndex = 0;
 
-            // 254 entries from 3 to 256 hundred-ms steps. The index plus 3 is the scan-time byte,
-            // so indexes above 252 overflow Convert.ToByte in btnUpdate_Click.
-            for (i = 3; i <= 256; i++)
+            // 253 entries from 3 to 255 hundred-ms steps. The index plus 3 is the scan-time byte.
+            for (i = 3; i <= 255; i++)
             {
                 cbInventoryScan.Items.Add(Convert.ToString(i) + "*100ms");
             }
@@ -1058,10 +1060,11 @@ namespace Rfid
             ScanTime = Convert.ToByte(this.cbInventoryScan.SelectedIndex + 3);
             Power = Convert.ToByte(this.cbPowerDbm.SelectedIndex);
 
-            // The message only warns. The update is still sent with min above max.
+            // Min above max is not sent to the reader.
             if (this.cbDminfre.SelectedIndex > this.cbDmaxfre.SelectedIndex)
             {
                 MessageBox.Show("dminfre > dmaxfre!", "Information");
+                return;
             }
 
             RfidReader.UpdateRfidReader(Power, Dminfre, Dmaxfre, band, ScanTime, ref Baud);

@@ -66,14 +66,13 @@ namespace Rfid
             int status = 0x30;
             byte address = 0xff;
 
-            // Each call overwrites status, so only SetInventoryScanTime's result decides the
-            // returned message; earlier failures are not reported.
+            // Any call that fails leaves status non-zero, so the message reports it.
             status = RWDev.SetBaudRate(ref address, fbaud);
-            status = RWDev.SetRfPower(ref address, powerDbm);  //POWER
+            status |= RWDev.SetRfPower(ref address, powerDbm);  //POWER
             // SetRegion takes the maximum before the minimum, the reverse of this method's
             // parameter order.
-            status = RWDev.SetRegion(ref address, dmaxfre, dminfre);  //BAND!
-            status = RWDev.SetInventoryScanTime(ref address, scanTime);  //TIMEOUT
+            status |= RWDev.SetRegion(ref address, dmaxfre, dminfre);  //BAND!
+            status |= RWDev.SetInventoryScanTime(ref address, scanTime);  //TIMEOUT
 
             if (status == 0)
                 err = "success";

@@ -47,6 +47,9 @@ namespace Rfid.Tests
                 Reader.Field(ChairTag1, "E2000000000000000000FFFF", ChairTag2);
                 Scan(form, 3);
                 Assert.Equal("Ваза=1/0 Стул=2/2", Facts(form));
+                Ui.Click(form, "btActivateScan_Click");
+                form.Close();
+                Assert.False(Ui.Get<Timer>(form, "timerInventory").Enabled || Ui.Get<bool>(form, "queryflag"));
             }
         }
 

@@ -66,7 +66,9 @@ namespace Rfid.Tests
                 }).ToArray();
                 Ui.Click(form, "btActivateSearch_Click");
                 Assert.Equal(new[] { true, false, true }, beeps);
+                Ui.Click(form, "btActivateSearch_Click");
                 form.Close();
+                Assert.False(Ui.Get<Timer>(form, "timerSearch").Enabled || Ui.Get<bool>(form, "queryflag"));
             }
         }
 
@@ -79,23 +81,25 @@ namespace Rfid.Tests
                     new[] { "tbVersion", "cbPowerDbm", "cbDminfre", "cbDmaxfre", "cbInventoryScan" }.Select(c => Ui.Get<Control>(form, c).Text));
                 Ui.Get<ComboBox>(form, "cbPowerDbm").SelectedIndex = 17;
                 Ui.Get<ComboBox>(form, "cbDminfre").SelectedIndex = 4;
-                Ui.Get<ComboBox>(form, "cbInventoryScan").SelectedIndex = 7;
+                ComboBox scanTime = Ui.Get<ComboBox>(form, "cbInventoryScan");
+                scanTime.SelectedIndex = scanTime.Items.Count - 1;
                 Ui.Click(form, "btnUpdate_Click");
                 form.Close();
             }
             using (InventoryEditForm form = InventoryTests.NewDocument())
             {
-                Assert.Equal(new[] { "17", "904.75 MHz", "927.25 MHz", "10*100ms" },
+                Assert.Equal(new[] { "17", "904.75 MHz", "927.25 MHz", "255*100ms" },
                     new[] { "cbPowerDbm", "cbDminfre", "cbDmaxfre", "cbInventoryScan" }.Select(c => Ui.Get<Control>(form, c).Text));
                 Ui.Get<ComboBox>(form, "cbPowerDbm").SelectedIndex = 30;
                 Ui.Get<ComboBox>(form, "cbDminfre").SelectedIndex = 0;
-                Ui.Get<ComboBox>(form, "cbInventoryScan").SelectedIndex = 27;
+                ComboBox scanTime = Ui.Get<ComboBox>(form, "cbInventoryScan");
+                scanTime.SelectedIndex = scanTime.Items.Count - 1;
                 Ui.Click(form, "btnUpdate_Click");
                 form.Close();
             }
             using (SearchRfidForm form = Open("Стул"))
             {
-                Assert.Equal(new[] { "30", "902.75 MHz", "30*100ms" },
+                Assert.Equal(new[] { "30", "902.75 MHz", "255*100ms" },
                     new[] { "cbPowerDbm", "cbDminfre", "cbInventoryScan" }.Select(c => Ui.Get<Control>(form, c).Text));
                 form.Close();
             }

@@ -727,10 +727,10 @@ namespace Rfid.Views
             for (i = 0; i < 31; i++) cbPowerDbm.Items.Add(i.ToString());
             cbPowerDbm.SelectedIndex = 0;
 
-            // The scan-time list holds 3 to 256, so index 27 is "30*100ms" until the reader's value
+            // The scan-time list holds 3 to 255, so index 27 is "30*100ms" until the reader's value
             // replaces it.
             i = 3;
-            while (i < 257)
+            while (i < 256)
             {
                 cbInventoryScan.Items.Add(Convert.ToString(i) +"*100ms");
                 i++;
@@ -841,10 +841,13 @@ namespace Rfid.Views
 
         private void SearchRfidForm_Closing(Object sender, CancelEventArgs e)
         {
-            // Disconnect comes before power-off. timerSearch is not stopped here.
+            // Disconnect comes before power-off. A search or scan still running stops, with its
+            // beep thread.
             RWDev.DisConnectReader();
             RWDev.ModulePowerOff();
             timerAssign.Enabled = false;
+            timerSearch.Enabled = false;
+            queryflag = false;
         }
 
         private void ComboBox_PowerDbm_SelectedIndexChanged(object sender, EventArgs e)
@@ -911,15 +914,15 @@ namespace Rfid.Views
             // as band 0x02.
             dminfre = Convert.ToByte((JudgeFre & 0x03) << 6 | (cbDminfre.SelectedIndex & 0x3F));
             dmaxfre = Convert.ToByte((JudgeFre & 0x0C) << 4 | (cbDmaxfre.SelectedIndex & 0x3F));
-            // The scan-time list is offset by 3, so index 0 is sent as 3. Index 253 or higher
-            // gives 256 or more and overflows the byte, which throws.
+            // The scan-time list is offset by 3, so index 0 is sent as 3.
             byte ScanTime = Convert.ToByte(cbInventoryScan.SelectedIndex + 3);
             powerdBm = Convert.ToByte(cbPowerDbm.SelectedIndex);
 
-            // This only warns. The update below is sent anyway with the min channel above the max.
+            // Min channel above the max is not sent to the reader.
             if (cbDminfre.SelectedIndex > cbDmaxfre.SelectedIndex)
             {
                 System.Windows.Forms.MessageBox.Show("dminfre > dmaxfre!", "Information");
+                return;
             }
             RfidReader.UpdateRfidReader(powerdBm, dminfre, dmaxfre, JudgeFre, ScanTime, ref TrType);
 
