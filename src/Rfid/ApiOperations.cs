@@ -200,8 +200,7 @@ namespace RFID
 
             WebClient wc = new WebClient();
 
-            // No Content-Type header is set here, unlike SimpanVoucher, so the JSON list is posted
-            // with whatever content type WebClient applies by default.
+            wc.Headers["Content-Type"] = "application/json";
             wc.Headers["Authorization"] = "Bearer " + param;
 
             try
@@ -484,7 +483,7 @@ namespace RFID
 
             WebClient wc = new WebClient();
 
-            // As in SimpanRfid, no Content-Type header is set for this JSON body.
+            wc.Headers["Content-Type"] = "application/json";
             wc.Headers["Authorization"] = "Bearer " + param;
 
 

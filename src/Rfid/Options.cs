@@ -21,6 +21,7 @@ namespace Rfid
             {
                 tbPath.Text = openFileDialog1.FileName;
             }
+            openFileDialog1.Dispose();
         }
     }
 }

@@ -153,7 +153,6 @@ namespace RFID
                                 if (valid1 == true)
                                 {
                                     string str = "INSERT INTO Faculty(CardID, F_Username, F_Password, Name, Department, Designation, Email) VALUES (@card, @username, @password, @name, @department, @designation, @email)";
-                                    MessageBox.Show("\n Faculty Memeber Added Successfully! \t");
                                     SqlCommand cmd1 = new SqlCommand(str, con);
                                     cmd1.Parameters.AddWithValue("@card", txt_card.Text);
                                     cmd1.Parameters.AddWithValue("@username", txt_username.Text);
@@ -163,6 +162,7 @@ namespace RFID
                                     cmd1.Parameters.AddWithValue("@designation", txt_rank.Text);
                                     cmd1.Parameters.AddWithValue("@email", txt_email.Text);
                                     cmd1.ExecuteNonQuery();
+                                    MessageBox.Show("\n Faculty Memeber Added Successfully! \t");
                                     con.Close();    
                                 }
                             }
@@ -179,11 +179,12 @@ namespace RFID
                                     cmd.Parameters.AddWithValue("@department", txt_department.Text);
                                     cmd.Parameters.AddWithValue("@designation", txt_rank.Text);
                                     cmd.Parameters.AddWithValue("@email", txt_email.Text);
-                                    MessageBox.Show("\t  Student Added Successfully  \t");
                                     cmd.ExecuteNonQuery();
+                                    MessageBox.Show("\t  Student Added Successfully  \t");
                                     con.Close();
                                 }   
                             }      
+                            con.Close();
                         }
                         else
                         {

@@ -17,9 +17,16 @@ namespace RFID.Sync
 
         private void Sync_Load(object sender, EventArgs e)
         {
-            // Runs on every load of the form; the returned user is discarded, so
-            // Globals.LoggedInUser is not set here.
-            AuthenticateUser("sampleuser", "<PASSWORD>");
+            // Runs on every load of the form and signs in as Globals.LoggedInUser; a service that
+            // can't be reached or refuses the sign-in is shown.
+            try
+            {
+                Globals.LoggedInUser = AuthenticateUser("sampleuser", "<PASSWORD>");
+            }
+            catch (System.Net.WebException ex)
+            {
+                MessageBox.Show(ex.Message);
+            }
         }
 
         public UserModel AuthenticateUser(string username, string password)
