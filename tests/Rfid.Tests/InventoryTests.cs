@@ -92,13 +92,21 @@ namespace Rfid.Tests
         }
 
         [Fact]
-        public void SavingWithoutAManagerIsRefused()
+        public void SavingWithoutAManagerIsRefusedAndAFailedSaveKeepsNoDocument()
         {
             using (InventoryEditForm form = NewDocument())
             {
                 Assert.Equal(new[] { "Нет ответственного" }, Ui.Modal(() => Ui.Click(form, "btSave_Click")));
                 Assert.Equal("", Ui.Get<TextBox>(form, "tbId").Text);
+                Ui.Get<TextBox>(form, "tbManager").Text = "Иванов";
+                Ui.Get<DataTable>(form, "dataTabInvent").Rows[0]["CountFact"] = DBNull.Value;
+                Assert.Throws<TargetInvocationException>(() => Ui.Click(form, "btSave_Click"));
                 form.Close();
+            }
+            using (Inventory list = new Inventory())
+            {
+                list.Show();
+                Assert.Empty(Ui.Get<DataTable>(list, "inventDocsTab").Rows);
             }
         }
 
