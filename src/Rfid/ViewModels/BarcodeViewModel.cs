@@ -75,11 +75,7 @@ namespace Rfid.ViewModels
             pbStateExchange.Value = 1;
             int step = 1;
 
-            // Must run before the connection is replaced, since FillMappingArray opens and closes
-            // the current this.cn.
             string result = FillNomId(ref listBarcode);
-
-            cn = new SqlCeConnection("Data Source =" + Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location) + "\\bdRfid.sdf");
 
             // FillNomId returns the error message when the items could not be read.
             if (result == "success")
@@ -106,7 +102,6 @@ namespace Rfid.ViewModels
                             }
                         }
 
-                        cn.Close();
                     }
                     finally
                     {
@@ -177,7 +172,6 @@ namespace Rfid.ViewModels
 
                 reader.Close();
                 reader.Dispose();
-                cn.Close();
             }
             catch (System.Data.SqlServerCe.SqlCeException e)
             {

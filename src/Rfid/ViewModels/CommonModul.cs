@@ -58,7 +58,6 @@ namespace Rfid.ViewModels
                     {
                         command.CommandType = System.Data.CommandType.Text;
                         command.ExecuteNonQuery();
-                        cn.Close();
                     }
                 }
                 finally

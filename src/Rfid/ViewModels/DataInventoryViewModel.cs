@@ -94,7 +94,6 @@ namespace Rfid.ViewModels
                             }
                         }
                     transaction.Commit();
-                    this.cn.Close();
 
                 }
                 finally
@@ -177,7 +176,6 @@ namespace Rfid.ViewModels
                         }
                         }
                     transaction.Commit();
-                    this.cn.Close();
                 }
                 finally
                 {
@@ -219,7 +217,6 @@ namespace Rfid.ViewModels
                 }
                 dataReader.Close();
                 dataReader.Dispose();
-                cn.Close();
             }
             catch (SqlCeException e)
             {
@@ -269,7 +266,6 @@ namespace Rfid.ViewModels
                 }
                 dataReader.Close();
                 dataReader.Dispose();
-                cn.Close();
             }
             catch (SqlCeException e)
             {
@@ -319,7 +315,6 @@ namespace Rfid.ViewModels
 
                         command.ExecuteNonQuery();
                     }
-                    this.cn.Close();
                 }
                 finally
                 {

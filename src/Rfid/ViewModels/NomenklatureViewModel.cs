@@ -46,7 +46,6 @@ namespace Rfid.ViewModels
                 }
                 sqlReader.Close();
                 sqlReader.Dispose();
-                cn.Close();
             }
             catch (SqlCeException e)
             {
@@ -83,7 +82,6 @@ namespace Rfid.ViewModels
                         cmd.Parameters.AddWithValue("@countPlan", countPlan);
                         cmd.CommandType = CommandType.Text;
                         cmd.ExecuteNonQuery();
-                        this.cn.Close();
                     }
                 }
                 finally
@@ -131,7 +129,6 @@ namespace Rfid.ViewModels
                             k++;
 						}
                     }
-                    this.cn.Close();
                 }
                 finally
                 {

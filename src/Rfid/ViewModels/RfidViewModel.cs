@@ -56,7 +56,6 @@ namespace Rfid.ViewModels
                }
                catch (Exception e)
                { MessageBox.Show(e.Message); }
-               this.cn.Close();
            }
            finally
            {
@@ -97,7 +96,6 @@ namespace Rfid.ViewModels
                }
                catch (Exception e)
                { MessageBox.Show(e.Message); }
-               this.cn.Close();
            }
            finally
            {
@@ -131,7 +129,6 @@ namespace Rfid.ViewModels
                    }
                    sqlReader.Close();
                    sqlReader.Dispose();
-                   this.cn.Close();
                }
                catch (Exception)
                { }
@@ -183,7 +180,6 @@ namespace Rfid.ViewModels
                    else
                        success = Properties.Resources.ThisRfidAlreadyAssigned;
 
-                   this.cn.Close();
                }
                finally
                {
@@ -213,10 +209,6 @@ namespace Rfid.ViewModels
            // nothing is inserted, and that message is returned instead.
            string success = FillNomId(ref listRfid);
 
-           // A fresh connection is built here before the inserts.
-           cn = new SqlCeConnection("Data Source =" +
-            System.IO.Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location) +
-            "\\bdRfid.sdf");
           
            if (success == "success")
            {
@@ -244,7 +236,6 @@ namespace Rfid.ViewModels
                            k++;
                        }
                    }
-                   this.cn.Close();
                }
                finally
                {
@@ -292,7 +283,6 @@ namespace Rfid.ViewModels
                        success = ex.Message;
                    }
                }
-               this.cn.Close();
            }
            finally
            {
