@@ -72,6 +72,20 @@ namespace Rfid.Tests
             }
         }
 
+        /// <summary>
+        /// Picks a power, a minimum frequency and the longest scan time on either screen's
+        /// Параметры tab, writes them to the reader and closes the screen.
+        /// </summary>
+        static void WriteSettings(Form form, int power, int minFrequency)
+        {
+            Ui.Get<ComboBox>(form, "cbPowerDbm").SelectedIndex = power;
+            Ui.Get<ComboBox>(form, "cbDminfre").SelectedIndex = minFrequency;
+            ComboBox scanTime = Ui.Get<ComboBox>(form, "cbInventoryScan");
+            scanTime.SelectedIndex = scanTime.Items.Count - 1;
+            Ui.Click(form, "btnUpdate_Click");
+            form.Close();
+        }
+
         [Fact]
         public void SettingsAreShownAndWrittenToTheReader()
         {
@@ -79,23 +93,13 @@ namespace Rfid.Tests
             {
                 Assert.Equal(new[] { "03.01", "30", "902.75 MHz", "927.25 MHz", "30*100ms" },
                     new[] { "tbVersion", "cbPowerDbm", "cbDminfre", "cbDmaxfre", "cbInventoryScan" }.Select(c => Ui.Get<Control>(form, c).Text));
-                Ui.Get<ComboBox>(form, "cbPowerDbm").SelectedIndex = 17;
-                Ui.Get<ComboBox>(form, "cbDminfre").SelectedIndex = 4;
-                ComboBox scanTime = Ui.Get<ComboBox>(form, "cbInventoryScan");
-                scanTime.SelectedIndex = scanTime.Items.Count - 1;
-                Ui.Click(form, "btnUpdate_Click");
-                form.Close();
+                WriteSettings(form, 17, 4);
             }
             using (InventoryEditForm form = InventoryTests.NewDocument())
             {
                 Assert.Equal(new[] { "17", "904.75 MHz", "927.25 MHz", "255*100ms" },
                     new[] { "cbPowerDbm", "cbDminfre", "cbDmaxfre", "cbInventoryScan" }.Select(c => Ui.Get<Control>(form, c).Text));
-                Ui.Get<ComboBox>(form, "cbPowerDbm").SelectedIndex = 30;
-                Ui.Get<ComboBox>(form, "cbDminfre").SelectedIndex = 0;
-                ComboBox scanTime = Ui.Get<ComboBox>(form, "cbInventoryScan");
-                scanTime.SelectedIndex = scanTime.Items.Count - 1;
-                Ui.Click(form, "btnUpdate_Click");
-                form.Close();
+                WriteSettings(form, 30, 0);
             }
             using (SearchRfidForm form = Open("Стул"))
             {
