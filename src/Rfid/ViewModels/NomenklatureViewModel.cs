@@ -61,7 +61,7 @@ namespace Rfid.ViewModels
         /// <summary>
         /// Returns "success", or the database error message if the insert fails.
         /// </summary>
-        public string CreateNomenktlature(string id_1C, string name, string fullName, string articul, double countPlan)
+        public string CreateNomenklature(string id_1C, string name, string fullName, string articul, double countPlan)
         {
 			string success = "success";
             try
@@ -98,7 +98,7 @@ namespace Rfid.ViewModels
 		/// <summary>
 		/// Bulk insert over one open connection, advancing the bar from 1 to the item count.
 		/// </summary>
-		public string CreateNomenktlature(List<Nomenklature> listNom, System.Windows.Forms.ProgressBar pbStateExchange)
+		public string CreateNomenklature(List<Nomenklature> listNom, System.Windows.Forms.ProgressBar pbStateExchange)
         {
 			pbStateExchange.Minimum = 1;
             pbStateExchange.Maximum = listNom.Count;

@@ -82,7 +82,7 @@ namespace Rfid.Views
                 if (result == "success" && nomenklatures.Count() > 0)
                 {
                     lbResult.Text = Properties.Resources.NomenclatureLoading;
-                    result = new NomenklatureViewModel().CreateNomenktlature(nomenklatures, pbStateExchange);
+                    result = new NomenklatureViewModel().CreateNomenklature(nomenklatures, pbStateExchange);
                 }
 
                 if (result == "success" && barcodes.Count() > 0)
