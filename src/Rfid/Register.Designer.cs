@@ -115,7 +115,7 @@ namespace RFID
             this.txt_department.Size = new System.Drawing.Size(216, 33);
             this.txt_department.TabIndex = 17;
             this.txt_department.Text = "Department";
-            this.txt_department.Click += new System.EventHandler(this.txt_fname_Click);
+            this.txt_department.Click += new System.EventHandler(this.txt_department_Click);
             this.txt_department.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.txt_department_KeyPress);
             // 
             // panel_name
@@ -185,7 +185,7 @@ namespace RFID
             this.txt_rank.Size = new System.Drawing.Size(216, 33);
             this.txt_rank.TabIndex = 20;
             this.txt_rank.Text = "Designation";
-            this.txt_rank.Click += new System.EventHandler(this.txt_phone_Click);
+            this.txt_rank.Click += new System.EventHandler(this.txt_rank_Click);
             this.txt_rank.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.txt_rank_KeyPress);
             // 
             // btn_register
@@ -399,7 +399,7 @@ namespace RFID
             this.pic_back.Size = new System.Drawing.Size(30, 30);
             this.pic_back.TabIndex = 9;
             this.pic_back.TabStop = false;
-            this.pic_back.Click += new System.EventHandler(this.pic_info_Click);
+            this.pic_back.Click += new System.EventHandler(this.pic_back_Click);
             // 
             // pic_close
             // 

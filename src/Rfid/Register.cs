@@ -7,10 +7,10 @@ namespace RFID
 {
     public partial class Register : Form
     {
-        public Register(string a)
+        public Register(string card)
         {
             InitializeComponent();
-            textBox1.Text = a;
+            textBox1.Text = card;
         }
         private void Register_Load(object sender, EventArgs e)
         {
@@ -36,11 +36,9 @@ namespace RFID
         private void pic_close_Click(object sender, EventArgs e)
         {
             this.Close();
-            System.Windows.Forms.Form fm=new Form();
-            fm.Close();
         }
 
-        private void pic_info_Click(object sender, EventArgs e)
+        private void pic_back_Click(object sender, EventArgs e)
         {
             if (textBox1.Text=="")
             {
@@ -249,7 +247,7 @@ namespace RFID
             txt_card.ForeColor = Color.White;
         }
 
-        private void txt_fname_Click(object sender, EventArgs e)
+        private void txt_department_Click(object sender, EventArgs e)
         {
             btn_name.Hide();
             btn_dept.Show();
@@ -294,7 +292,7 @@ namespace RFID
             txt_card.ForeColor = Color.White;
         }
 
-        private void txt_phone_Click(object sender, EventArgs e)
+        private void txt_rank_Click(object sender, EventArgs e)
         {
             btn_name.Hide();
             btn_dept.Hide();
