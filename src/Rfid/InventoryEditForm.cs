@@ -488,15 +488,15 @@ namespace Rfid
             DoTableStyle();
 
             // подключение ридера
-            string operand = RfidReader.ConnectToRfidReader();
-            if (operand == "success")
+            string result = RfidReader.ConnectToRfidReader();
+            if (result == "success")
             {
                 btInventoryStart.Enabled = true;
                 FillDataRfidScan();
             }
             else
             {
-                MessageBox.Show(operand, "Communication");
+                MessageBox.Show(result, "Communication");
                 // Closing drops the table, so there is nothing left to fill.
                 this.Close();
                 return;
@@ -802,13 +802,12 @@ namespace Rfid
             isStopInventory = true;
 
             int EPClength = 0;
-            byte epccount = 0;
+            byte Ant = 0;
             int CardNum = 0;
             string temp = "";
             string Focctemp = "";
             string nr = "";
             byte[] EPCData = new byte[32000];
-            System.Windows.Forms.ListViewItem szLVItem = new System.Windows.Forms.ListViewItem();
 
            
 
@@ -828,7 +827,7 @@ namespace Rfid
             InAnt = 0x80; //считываем все антенны
 
             //Начинаем искать RFID метки
-            fCmdRet = RWDev.Inventory_G2(ref readerAddr, MaskInfo.QValue, MaskInfo.Session, MaskInfo.MaskMem, MaskInfo.MaskAdr, MaskInfo.MaskLen, MaskInfo.MaskData, MaskInfo.MaskFlag, MaskInfo.AdrTID, MaskInfo.LenTID, MaskInfo.TIDFlag, Target, InAnt, Scantime, FastFlag, EPCData, ref epccount, ref EPClength, ref CardNum);
+            fCmdRet = RWDev.Inventory_G2(ref readerAddr, MaskInfo.QValue, MaskInfo.Session, MaskInfo.MaskMem, MaskInfo.MaskAdr, MaskInfo.MaskLen, MaskInfo.MaskData, MaskInfo.MaskFlag, MaskInfo.AdrTID, MaskInfo.LenTID, MaskInfo.TIDFlag, Target, InAnt, Scantime, FastFlag, EPCData, ref Ant, ref EPClength, ref CardNum);
             if (CardNum == 0)
             {
                 beepflag = false;
@@ -857,7 +856,7 @@ namespace Rfid
                         // Each record in the EPC buffer is a length byte, then Len bytes of EPC,
                         // then one byte read into nr. For Len = 12 a record is 14 bytes, so the
                         // hex string grows by 28 chars per record.
-                        int Len = (int)(daw[m]);
+                        int Len = daw[m];
                         if (Len == 0)
                             temp = "00";
                         else
@@ -986,11 +985,11 @@ namespace Rfid
                 else
                 {
                     int id = Convert.ToInt32(tbId.Text);
-                    string operand = callDataInventory.UpdateDocInventory(id, this.dpDateDoc.Value, this.tbManager.Text, this.dataTabInvent);
-                    if (operand == "success")
+                    string result = callDataInventory.UpdateDocInventory(id, this.dpDateDoc.Value, this.tbManager.Text, this.dataTabInvent);
+                    if (result == "success")
                         MessageBox.Show(global::Rfid.Properties.Resources.DocUpdated, "Communication");
                     else
-                        MessageBox.Show(operand, "Communication");
+                        MessageBox.Show(result, "Communication");
                 }
             }
             return ret;
@@ -1001,8 +1000,8 @@ namespace Rfid
             if (this.tbId.Text != "" && this.tbId.Text != "-1")
             {
                 DataInventoryViewModel callDataInventory = new DataInventoryViewModel();
-                string operand = callDataInventory.DeleteInventoryDoc(Convert.ToInt32(tbId.Text));
-                if (operand == "success")
+                string result = callDataInventory.DeleteInventoryDoc(Convert.ToInt32(tbId.Text));
+                if (result == "success")
                 {
                     MessageBox.Show(global::Rfid.Properties.Resources.DocRemoved, "Communication");
                     this.Close();

@@ -493,16 +493,14 @@ namespace Rfid.Views
             
             isStopInventory = true;
             
-            int CardNum = 0;
+            int Totallen = 0;
             int EPClen, m, l;
-            byte Totallen = 0;
-            int CardIndex = 0;
+            byte Ant = 0;
+            int CardNum = 0;
             string temps;
             string sEPC = "";
-            string sEPC_Len = "";
             string sRSSI = "";
             byte[] daw = new byte[32000];
-            ListViewItem item = new ListViewItem();
             
             FastFlag = 1;//use faster inventory command 
             // Sessions 0 and 1 always use target A. For higher sessions, the target flips once
@@ -519,9 +517,9 @@ namespace Rfid.Views
             InAnt = 0x80;
 
             fCmdRet = RWDev.Inventory_G2(ref readerAddr, MaskInfo.QValue, MaskInfo.Session, MaskInfo.MaskMem, MaskInfo.MaskAdr
-                , MaskInfo.MaskLen, MaskInfo.MaskData, MaskInfo.MaskFlag, MaskInfo.AdrTID, MaskInfo.LenTID, MaskInfo.TIDFlag, Target, InAnt, Scantime, FastFlag, daw, ref Totallen, ref CardNum, ref CardIndex);
+                , MaskInfo.MaskLen, MaskInfo.MaskData, MaskInfo.MaskFlag, MaskInfo.AdrTID, MaskInfo.LenTID, MaskInfo.TIDFlag, Target, InAnt, Scantime, FastFlag, daw, ref Ant, ref Totallen, ref CardNum);
             
-	if (CardIndex == 0)//query command is completed 
+	if (CardNum == 0)//query command is completed 
 	{
 			beepflag = false;
 			// Empty rounds are counted only for sessions above 1, since only those flip the
@@ -538,19 +536,19 @@ namespace Rfid.Views
 		// beep off for this round.
 		if(((fCmdRet == 1) || (fCmdRet == 2)))
 		{
-			// Only the first CardNum bytes of the 32000-byte buffer are valid. Each record there
+			// Only the first Totallen bytes of the 32000-byte buffer are valid. Each record there
 			// is a length byte, then that many EPC bytes, then one RSSI byte.
-			byte[] daw1 = new byte[CardNum];
-			System.Array.Copy(daw, daw1, CardNum);
+			byte[] daw1 = new byte[Totallen];
+			System.Array.Copy(daw, daw1, Totallen);
 			// Hex text holds two characters per byte, so byte offset N starts at character N*2.
 			// With a length byte of 12, the EPC is characters 2 to 25 and the RSSI is characters
 			// 26 and 27.
 			temps = ByteArrayToHexString(daw1);
 			EPClen = 0;
-			if (CardIndex > 0)                                                                                      
+			if (CardNum > 0)                                                                                      
 			{
 				m = 0;                                                                                                    
-				while (m < CardIndex)
+				while (m < CardNum)
 				{                                                           
 					l = daw1[EPClen];
 					if (l == 0)
@@ -616,23 +614,21 @@ namespace Rfid.Views
 
             isStopInventory = true;
 
-            int CardNum = 0;
+            int Totallen = 0;
             int EPClen, m, l;
-            byte Totallen = 0;
-            int CardIndex = 0;
+            byte Ant = 0;
+            int CardNum = 0;
             string temps;
             string sEPC = "";
-            string sEPC_Len = "";
             string sRSSI = "";
             byte[] daw = new byte[32000];
-            ListViewItem item = new ListViewItem();
 
             // Target, InAnt, Scantime and FastFlag are never set here. They keep whatever the last
             // search tick left, or their starting zeros.
             fCmdRet = RWDev.Inventory_G2(ref readerAddr, MaskInfo.QValue, MaskInfo.Session, MaskInfo.MaskMem, MaskInfo.MaskAdr
-                , MaskInfo.MaskLen, MaskInfo.MaskData, MaskInfo.MaskFlag, MaskInfo.AdrTID, MaskInfo.LenTID, MaskInfo.TIDFlag, Target, InAnt, Scantime, FastFlag, daw, ref Totallen, ref CardNum, ref CardIndex);
+                , MaskInfo.MaskLen, MaskInfo.MaskData, MaskInfo.MaskFlag, MaskInfo.AdrTID, MaskInfo.LenTID, MaskInfo.TIDFlag, Target, InAnt, Scantime, FastFlag, daw, ref Ant, ref Totallen, ref CardNum);
 
-            if (CardIndex == 0)//query command is completed 
+            if (CardNum == 0)//query command is completed 
             {
                 beepflag = false;
                 isStopInventory = false;
@@ -643,14 +639,14 @@ namespace Rfid.Views
                 beepflag = true;
                 if (((fCmdRet == 1) || (fCmdRet == 2)))
                 {
-                    byte[] daw1 = new byte[CardNum];
-                    System.Array.Copy(daw,0,daw1,0,CardNum);
+                    byte[] daw1 = new byte[Totallen];
+                    System.Array.Copy(daw,0,daw1,0,Totallen);
                     temps = ByteArrayToHexString(daw1);
                     EPClen = 0;
-                    if (CardIndex > 0)
+                    if (CardNum > 0)
                     {
                         m = 0;
-                        while (m < CardIndex)
+                        while (m < CardNum)
                         {
                             l = daw1[EPClen];
                             if (l == 0)
@@ -694,7 +690,7 @@ namespace Rfid.Views
                 }
                 catch (Exception)
                 {   
-                    lbResultAssign.Text = Resources.Failed; ;
+                    lbResultAssign.Text = Resources.Failed;
                 }
                
             }                     
@@ -767,8 +763,7 @@ namespace Rfid.Views
             byte BeepEn = 0;
             byte OutputRep = 0;
             byte CheckAnt = 0;
-            int CmdRet = 0x30;
-            byte frmHandle = 0x05;
+            byte Baud = 0x05;
             readerAddr = 0xff;
 
             RWDev.GetReaderInformation(ref readerAddr,ReaderVersionInfo, ref ReaderType, ref TrType, ref dmaxfre, ref dminfre, ref powerdBm, ref ScanTime, ref Ant, ref BeepEn, ref OutputRep, ref CheckAnt);
@@ -823,8 +818,8 @@ namespace Rfid.Views
 
                 // The speed list skips two reader codes. Codes 0 to 2 map to the same index, and
                 // codes above 3 map to code minus 2, so 0x05 shows as index 3 (57600bps).
-                if (frmHandle > 0x03) cbBaud.SelectedIndex = Convert.ToInt32(frmHandle - 0x02);
-                else cbBaud.SelectedIndex = Convert.ToInt32(frmHandle);              
+                if (Baud > 0x03) cbBaud.SelectedIndex = Convert.ToInt32(Baud - 0x02);
+                else cbBaud.SelectedIndex = Convert.ToInt32(Baud);              
 
                 cbPowerDbm.SelectedIndex = Convert.ToInt32(powerdBm);
                 // The scan-time list starts at index 0 for a reader value of 3, so a reader value
@@ -903,17 +898,17 @@ namespace Rfid.Views
 
         private void btnUpdate_Click(object sender, EventArgs e)
         {
-            byte powerdBm, dminfre, dmaxfre; byte TrType;
+            byte powerdBm, dminfre, dmaxfre; byte Baud;
             // This is the reverse of the mapping used when loading. Indexes 3 and 4 are sent as
             // reader codes 5 and 6.
-            if (cbBaud.SelectedIndex > 2) TrType = Convert.ToByte(cbBaud.SelectedIndex + 2);
-            else TrType = Convert.ToByte(cbBaud.SelectedIndex);
-            byte JudgeFre = 2;
-            // JudgeFre 2 has bits 0-1 equal to 2 and bits 2-3 equal to 0. That gives dminfre 0x80
+            if (cbBaud.SelectedIndex > 2) Baud = Convert.ToByte(cbBaud.SelectedIndex + 2);
+            else Baud = Convert.ToByte(cbBaud.SelectedIndex);
+            byte band = 2;
+            // Band 2 has bits 0-1 equal to 2 and bits 2-3 equal to 0. That gives dminfre 0x80
             // plus the channel and dmaxfre 0x00 plus the channel, which the loading code decodes
             // as band 0x02.
-            dminfre = Convert.ToByte((JudgeFre & 0x03) << 6 | (cbDminfre.SelectedIndex & 0x3F));
-            dmaxfre = Convert.ToByte((JudgeFre & 0x0C) << 4 | (cbDmaxfre.SelectedIndex & 0x3F));
+            dminfre = Convert.ToByte((band & 0x03) << 6 | (cbDminfre.SelectedIndex & 0x3F));
+            dmaxfre = Convert.ToByte((band & 0x0C) << 4 | (cbDmaxfre.SelectedIndex & 0x3F));
             // The scan-time list is offset by 3, so index 0 is sent as 3.
             byte ScanTime = Convert.ToByte(cbInventoryScan.SelectedIndex + 3);
             powerdBm = Convert.ToByte(cbPowerDbm.SelectedIndex);
@@ -924,13 +919,13 @@ namespace Rfid.Views
                 System.Windows.Forms.MessageBox.Show("dminfre > dmaxfre!", "Information");
                 return;
             }
-            RfidReader.UpdateRfidReader(powerdBm, dminfre, dmaxfre, JudgeFre, ScanTime, ref TrType);
+            RfidReader.UpdateRfidReader(powerdBm, dminfre, dmaxfre, band, ScanTime, ref Baud);
 
 
-            // The reader may change TrType through the ref argument, so the speed list is
+            // The reader may change Baud through the ref argument, so the speed list is
             // re-synced to the value it returns.
-            if (TrType > 2) cbBaud.SelectedIndex = Convert.ToInt32(TrType - 2);
-               else cbBaud.SelectedIndex = Convert.ToInt32(TrType);
+            if (Baud > 2) cbBaud.SelectedIndex = Convert.ToInt32(Baud - 2);
+               else cbBaud.SelectedIndex = Convert.ToInt32(Baud);
             
         }
     }
