@@ -27,11 +27,11 @@ namespace Rfid
             string filepath = System.IO.Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location) + "\\tsd_1c.xml";
             // Creates the file with an empty root element "head" and loads it back, so the nodes
             // below have a DocumentElement to attach to.
-            XmlTextWriter textWritter = new XmlTextWriter(filepath, Encoding.UTF8);
-            textWritter.WriteStartDocument();
-            textWritter.WriteStartElement("head");
-            textWritter.WriteEndElement();
-            textWritter.Close();
+            XmlTextWriter textWriter = new XmlTextWriter(filepath, Encoding.UTF8);
+            textWriter.WriteStartDocument();
+            textWriter.WriteStartElement("head");
+            textWriter.WriteEndElement();
+            textWriter.Close();
             XmlDocument xDoc = new XmlDocument();
             // With no resolver, loading does not fetch external entities or DTDs.
             xDoc.XmlResolver = null;
@@ -50,7 +50,6 @@ namespace Rfid
                 // The first group's node is created here, before the loop. The loop then only
                 // opens a node when Id_1C differs from the previous row.
                 nomId = listRfides[0].Id_1C;
-                xNode = xDoc.CreateElement("Номенклатура");
                 xDoc.DocumentElement.AppendChild(xNode);
                 XmlAttribute xAttr = xDoc.CreateAttribute("Id");
                 xAttr.Value = nomId;
@@ -140,11 +139,9 @@ namespace Rfid
         {
             List<DataInventory> listInventory = new List<DataInventory>();
             
-            SqlCeConnection cn = new SqlCeConnection("Data Source =" +
+            using (SqlCeConnection cn = new SqlCeConnection("Data Source =" +
             System.IO.Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location) +
-            "\\bdRfid.sdf");
-
-            using (SqlCeConnection cn1 = cn)
+            "\\bdRfid.sdf"))
             {
                 string commandText = "SELECT DataInventory.CountPlan, DataInventory.CountFact," +
                 " DocInventory.Id AS DocId, DocInventory.DateDoc, DocInventory.Manager," +

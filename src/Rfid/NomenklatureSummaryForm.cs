@@ -149,11 +149,11 @@ namespace Rfid
     {
       if (e.Value == DBNull.Value)
       {
-        e.Value = (object)false;
+        e.Value = false;
       }
       else
       {
-        e.Value = (object)true;
+        e.Value = true;
       }
     }
 
@@ -167,7 +167,7 @@ namespace Rfid
       if (NomenklatureSummaryForm.defaultInstance == null)
       {
         NomenklatureSummaryForm.defaultInstance = new NomenklatureSummaryForm();
-        NomenklatureSummaryForm.defaultInstance.nomenklatureBindingSource.DataSource = (object)bindingSource;
+        NomenklatureSummaryForm.defaultInstance.nomenklatureBindingSource.DataSource = bindingSource;
       }
       NomenklatureSummaryForm.defaultInstance.AutoScrollPosition = new Point(0, 0);
       NomenklatureSummaryForm.defaultInstance.nomenklatureBindingSource.Position = bindingSource.Position;

@@ -37,7 +37,6 @@ namespace Rfid.Views
                     // Номенклатура, so they must follow their item in the file.
                     if (reader.NodeType == XmlNodeType.Element && reader.Name == "Номенклатура")
                     {
-                        id = String.Empty;
                         id = reader.GetAttribute("Id");
                         Nomenklature n = new Nomenklature();
                         n.Id_1C = id;
