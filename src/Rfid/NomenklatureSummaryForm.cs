@@ -164,15 +164,15 @@ namespace Rfid
     public static NomenklatureSummaryForm Instance(BindingSource bindingSource)
     {
       Cursor.Current = Cursors.WaitCursor;
-      if (NomenklatureSummaryForm.defaultInstance == null)
+      if (defaultInstance == null)
       {
-        NomenklatureSummaryForm.defaultInstance = new NomenklatureSummaryForm();
-        NomenklatureSummaryForm.defaultInstance.nomenklatureBindingSource.DataSource = bindingSource;
+        defaultInstance = new NomenklatureSummaryForm();
+        defaultInstance.nomenklatureBindingSource.DataSource = bindingSource;
       }
-      NomenklatureSummaryForm.defaultInstance.AutoScrollPosition = new Point(0, 0);
-      NomenklatureSummaryForm.defaultInstance.nomenklatureBindingSource.Position = bindingSource.Position;
+      defaultInstance.AutoScrollPosition = new Point(0, 0);
+      defaultInstance.nomenklatureBindingSource.Position = bindingSource.Position;
       Cursor.Current = Cursors.Default;
-      return NomenklatureSummaryForm.defaultInstance;
+      return defaultInstance;
     }
 
     /// <summary>
