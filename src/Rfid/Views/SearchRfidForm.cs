@@ -678,11 +678,11 @@ namespace Rfid.Views
                     lbResultAssign.Text = "";
                     var selected = cbNomSearch.SelectedValue;
                     // Column 0 of the catalogue row is read as the item id and column 1 as its
-                    // name.
+                    // 1C number.
                     int id = Convert.ToInt32(((System.Data.DataRowView)selected).Row.ItemArray[0]);
-                    string name = (((System.Data.DataRowView)selected).Row.ItemArray[1]).ToString();
+                    string id_1C = (((System.Data.DataRowView)selected).Row.ItemArray[1]).ToString();
 
-                    string result = new RfidViewModel().CreateRfid(id, name, tbCode.Text, 1);
+                    string result = new RfidViewModel().CreateRfid(id, id_1C, tbCode.Text, 1);
                     // Only the exact string "success" counts as linked. Any other reply or any
                     // exception shows Failed.
                     if (result != "success") lbResultAssign.Text = Resources.Failed;
