@@ -1,7 +1,8 @@
 /* Stand-in for DL880.dll, the native library of the UHF reader module, a device that can't be
    had here. The tags in its field are the EPC codes (hex), one a line, in the text file that the
    environment variable DL880_TAGS names; the file is read at every inventory. With no readable
-   file there is no reader: ConnectReader fails. The settings written are kept and reported. */
+   file there is no reader: ConnectReader fails. The power, band and scan time written are kept
+   and reported. */
 #include <stdio.h>
 #include <stdlib.h>
 #include <ctype.h>
@@ -13,7 +14,6 @@ static byte band_max = 0x00 | 49; /* band 2: channels 0 to 49 from 902.75 MHz */
 static byte band_min = 0x80 | 0;
 static byte power = 30;
 static byte scan_time = 30;
-static byte baud = 5;
 
 static FILE *open_tags(void)
 {
@@ -32,7 +32,6 @@ int ConnectReader(byte *address, byte fbaud, byte com_type)
         return 1; /* the port could not be opened: no reader attached */
     fclose(tags);
     *address = 0;
-    baud = fbaud;
     return 0;
 }
 
@@ -68,7 +67,7 @@ int SetRegion(byte *address, byte dmaxfre, byte dminfre)
 
 int SetInventoryScanTime(byte *address, byte scan) { scan_time = scan; return 0; }
 
-int SetBaudRate(byte *address, byte fbaud) { baud = fbaud; return 0; }
+int SetBaudRate(byte *address, byte fbaud) { return 0; }
 
 /* Answers with each tag in the field as its length byte, the EPC bytes and an RSSI byte. */
 int Inventory_G2(byte *address, byte q_value, byte session, byte mask_mem, byte *mask_adr,
