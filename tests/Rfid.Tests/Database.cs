@@ -30,10 +30,15 @@ namespace Rfid.Tests
         private protected static Nomenklature AddItem(string id_1C, string name, int plan, params string[] codes)
         {
             new NomenklatureViewModel().CreateNomenklature(id_1C, name, name + " полное", name.Substring(0, 2), plan);
-            Nomenklature item = new NomenklatureViewModel().GetNomenklatures().Cast<Nomenklature>().Single(n => n.Id_1C == id_1C);
+            Nomenklature item = Item(id_1C);
             foreach (string code in codes)
                 new RfidViewModel().CreateRfid(item.Id, id_1C, code, 0);
             return item;
+        }
+
+        private protected static Nomenklature Item(string id_1C)
+        {
+            return new NomenklatureViewModel().GetNomenklatures().Cast<Nomenklature>().Single(n => n.Id_1C == id_1C);
         }
     }
 }

@@ -46,11 +46,6 @@ namespace Rfid.Tests
             finally { Thread.CurrentThread.CurrentCulture = culture; }
         }
 
-        static Nomenklature Item(string id_1C)
-        {
-            return new NomenklatureViewModel().GetNomenklatures().Cast<Nomenklature>().Single(n => n.Id_1C == id_1C);
-        }
-
         [Fact]
         public void ImportLoadsItemsBarcodesAndTagsOfTheFile()
         {
